@@ -1,0 +1,37 @@
+// Stand-in for Unity's SceneManager: a load destroys the scene's objects but the
+// DontDestroyOnLoad ones, sets the active scene's name and raises sceneLoaded. Scenes hold no
+// objects of their own: scripts find or create what they need.
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene
+    {
+        public string name { get; internal set; }
+
+        public bool isLoaded { get { return true; } }
+    }
+
+    public static class SceneManager
+    {
+        public static UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+        public static Scene GetActiveScene() { return new Scene { name = Engine.sceneName }; }
+
+        /// <summary>Loads at the end of the current frame, as Unity does.</summary>
+        public static void LoadScene(string sceneName)
+        {
+            Engine.loads.Add(new AsyncOperation { scene = sceneName, progress = 0.9f });
+        }
+
+        /// <summary>Progress climbs to 0.9 and waits there while allowSceneActivation is false.</summary>
+        public static AsyncOperation LoadSceneAsync(string sceneName)
+        {
+            var op = new AsyncOperation { scene = sceneName };
+            Engine.loads.Add(op);
+            return op;
+        }
+    }
+}
