@@ -252,6 +252,7 @@ namespace UnityEngine
                 o = new TextAsset { name = name, text = File.ReadAllText(file) };
             }
             else if (type == typeof(Sprite)) o = new Sprite { name = name };
+            else if (type == typeof(Material)) o = new Material { name = name };
             else if (type == typeof(GameObject) || type == typeof(Object)) o = new GameObject(name, true, true);
             else return null;
             cache[key] = o;

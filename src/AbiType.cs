@@ -1,0 +1,6 @@
+/// <summary>
+/// 能力类型: one row of DataManager's table.
+/// </summary>
+public class AbiType
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 宠物
+/// </summary>
+public class AcctonPet
+{
+    public int Id;
+    public int State;//2 拥有
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 工具
+/// </summary>
+public class AcctonTool
+{
+    public int Id;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ArchivePanelCtrl : MonoBehaviour
+{
+    public ArchivePanelManager ArchivePanelmanager;
+
+    public void Init()
+    {
+        ArchivePanelmanager = this.gameObject.GetComponent<ArchivePanelManager>();
+    }
+}

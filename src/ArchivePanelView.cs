@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ArchivePanelView : MonoBehaviour
+{
+    public ArchivePanelManager ArchivePanelmanager;
+
+    public void Init()
+    {
+        ArchivePanelmanager = this.gameObject.GetComponent<ArchivePanelManager>();
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 对象: one row of DataManager's table.
+/// </summary>
+public class Config
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DWnu : MonoBehaviour
+{
+    public int Zt;
+}

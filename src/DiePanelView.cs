@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DiePanelView : MonoBehaviour
+{
+    public DiePanelManager DiePanelmanager;
+
+    public void Init()
+    {
+        DiePanelmanager = this.gameObject.GetComponent<DiePanelManager>();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FarmPanelView : MonoBehaviour
+{
+    public FarmPanelManager FarmPanelmanager;
+
+    public void Init()
+    {
+        FarmPanelmanager = this.gameObject.GetComponent<FarmPanelManager>();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FindPanelCtrl : MonoBehaviour
+{
+    public FindPanelManager FindPanelmanager;
+
+    public void Init()
+    {
+        FindPanelmanager = this.gameObject.GetComponent<FindPanelManager>();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FindPanelView : MonoBehaviour
+{
+    public FindPanelManager FindPanelmanager;
+
+    public void Init()
+    {
+        FindPanelmanager = this.gameObject.GetComponent<FindPanelManager>();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FoundPanelCtrl : MonoBehaviour
+{
+    public FoundPanelManager FoundPanelmanager;
+
+    public void Init()
+    {
+        FoundPanelmanager = this.gameObject.GetComponent<FoundPanelManager>();
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 好友等级
+/// </summary>
+public class FriendData
+{
+    public int Id;
+    public int Lv;
+}

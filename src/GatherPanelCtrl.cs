@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GatherPanelCtrl : MonoBehaviour
+{
+    public GatherPanelManager GatherPanelmanager;
+
+    public void Init()
+    {
+        GatherPanelmanager = this.gameObject.GetComponent<GatherPanelManager>();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GridItem : MonoBehaviour
+{
+    public int Id;
+    public int Type;
+}

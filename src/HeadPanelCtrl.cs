@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HeadPanelCtrl : MonoBehaviour
+{
+    public HeadPanelManager HeadPanelmanager;
+
+    public void Init()
+    {
+        HeadPanelmanager = this.gameObject.GetComponent<HeadPanelManager>();
+    }
+}

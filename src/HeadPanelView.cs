@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HeadPanelView : MonoBehaviour
+{
+    public HeadPanelManager HeadPanelmanager;
+
+    public void Init()
+    {
+        HeadPanelmanager = this.gameObject.GetComponent<HeadPanelManager>();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HintPanelView : MonoBehaviour
+{
+    public HintPanelManager HintPanelmanager;
+
+    public void Init()
+    {
+        HintPanelmanager = this.gameObject.GetComponent<HintPanelManager>();
+    }
+}

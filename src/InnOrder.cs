@@ -1,0 +1,6 @@
+/// <summary>
+/// 订单: one row of DataManager's table.
+/// </summary>
+public class InnOrder
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 地图物品: one row of DataManager's table.
+/// </summary>
+public class MapProp
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MapResN : MonoBehaviour
+{
+
+    public void ResN()
+    {
+    }
+}

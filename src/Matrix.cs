@@ -1,0 +1,6 @@
+/// <summary>
+/// 矩阵图数据: one row of DataManager's table.
+/// </summary>
+public class Matrix
+{
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class NoticePanelView : MonoBehaviour
+{
+    public NoticePanelManager NoticePanelmanager;
+
+    public void Init()
+    {
+        NoticePanelmanager = this.gameObject.GetComponent<NoticePanelManager>();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class NpcMoveAi : MonoBehaviour
+{
+    public int Category;
+    public int Id;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PackPanelItem : MonoBehaviour
+{
+    public int str;
+    public int Num;
+    public int Their;
+    public int BuildID;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 小贩: one row of DataManager's table.
+/// </summary>
+public class Pedlar
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 增益
+/// </summary>
+public class PlayerBuff
+{
+    public int Id;
+}

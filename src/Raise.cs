@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Raise : MonoBehaviour
+{
+    public bool isGoods;
+    public int Id;
+}

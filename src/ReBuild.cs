@@ -1,0 +1,6 @@
+/// <summary>
+/// 重建数据: one row of DataManager's table.
+/// </summary>
+public class ReBuild
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// 服务器回复
+/// </summary>
+public class ReEnNetModel
+{
+    public string d;//消息
+}

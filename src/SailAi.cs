@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SailAi : MonoBehaviour
+{
+
+    public void GoSail()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ScaleAndMove : MonoBehaviour
+{
+    public bool istrue;
+
+    public void BackRS()
+    {
+    }
+}

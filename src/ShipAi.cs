@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ShipAi : MonoBehaviour
+{
+
+    public void ShipAtt(int type)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SleepTree : MonoBehaviour
+{
+
+    public void Sleep(int type)
+    {
+    }
+}

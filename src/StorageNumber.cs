@@ -1,0 +1,8 @@
+/// <summary>
+/// 物品建造数
+/// </summary>
+public class StorageNumber
+{
+    public int Id;
+    public int Number;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// 天赋等级
+/// </summary>
+public class TalentData
+{
+    public int ID;
+    public int Lv;
+}

@@ -1,0 +1,140 @@
+using UnityEngine;
+
+/// <summary>
+/// 世界: gathering rows and drops, creatures and the pet, travel between maps, and what the
+/// player holds and wears.
+/// </summary>
+public partial class Tools
+{
+    /// <summary>
+    /// 劳作行, or null when the id has no row.
+    /// </summary>
+    public static Toil PlayerToil(int Id)
+    {
+        for (int i = 0; i < DataManager._Instance.toil.Count; i++)
+        {
+            if (DataManager._Instance.toil[i].Id == Id)
+            {
+                return DataManager._Instance.toil[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 掉落: rolls the drop row at this index (Ratio in ten-thousandths) and gives the product it
+    /// names, or null when the roll fails.
+    /// </summary>
+    public static Product DropOutTWO(int index)
+    {
+        Drop drop = DataManager._Instance.drop[index];
+        if (Random.Range(0, 10000) >= drop.Ratio)
+        {
+            return null;
+        }
+        for (int i = 0; i < DataManager._Instance.product.Count; i++)
+        {
+            if (DataManager._Instance.product[i].Id == drop.ProductId)
+            {
+                return DataManager._Instance.product[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 生成: the creature's prefab (Obj/Npc/id) at the position with the rotation given, with a
+    /// box collider; kind 0 is a creature of the world.
+    /// </summary>
+    public static GameObject GenerateTWO(int kind, int Id, Vector3 pos, int x, int y, int z)
+    {
+        GameObject go = Instantiate(Resources.Load("Obj/Npc/" + Id) as GameObject);
+        go.name = Id.ToString();
+        go.transform.position = pos;
+        go.transform.rotation = Quaternion.Euler(x, y, z);
+        go.GetComponent<BoxCollider>();
+        return go;
+    }
+
+    /// <summary>
+    /// 宠物: the pet's prefab (Obj/Pet/id) beside the player.
+    /// </summary>
+    public static void GeneratePet(int Id)
+    {
+        GameObject pet = Instantiate(Resources.Load("Obj/Pet/" + Id) as GameObject);
+        pet.name = "Pet";
+        pet.transform.position = UiManager._Instance.player.transform.position + new Vector3(1, 0, 1);
+    }
+
+    /// <summary>
+    /// 传送: through the convey point with this id, to its map; the account is saved and the
+    /// map's scene loads behind the loading bar.
+    /// </summary>
+    public static void MapInto(int Id)
+    {
+        for (int i = 0; i < DataManager._Instance.convey.Count; i++)
+        {
+            if (DataManager._Instance.convey[i].Id != Id)
+            {
+                continue;
+            }
+            for (int j = 0; j < DataManager._Instance.map.Count; j++)
+            {
+                if (DataManager._Instance.map[j].Id == DataManager._Instance.convey[i].MapId)
+                {
+                    Archive a = UiManager._Instance.playerdata.AcctonArchive[0];
+                    UiManager._Instance.playerdata.MapId = DataManager._Instance.convey[i].MapId;
+                    a.PlaceX = DataManager._Instance.convey[i].PosX;
+                    a.PlaceY = DataManager._Instance.convey[i].PosY;
+                    a.PlaceZ = DataManager._Instance.convey[i].PosZ;
+                    UpdateAccount(DataManager._Instance.Curret);
+                    UiManager._Instance.InitLoadpanl(DataManager._Instance.map[j].MapRes);
+                    return;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// 手持
+    /// </summary>
+    public static void PlayerHold()
+    {
+    }
+
+    /// <summary>
+    /// 战斗属性
+    /// </summary>
+    public static void PlayerHurt()
+    {
+    }
+
+    /// <summary>
+    /// 换装
+    /// </summary>
+    public static void PlayerHZ()
+    {
+    }
+
+    /// <summary>
+    /// 支付建筑: false when it cannot be paid.
+    /// </summary>
+    public static bool PlayerDeduct(int Id)
+    {
+        return false;
+    }
+
+    /// <summary>
+    /// 取消放置
+    /// </summary>
+    public static void BuilBtnBack()
+    {
+    }
+
+    /// <summary>
+    /// 恢复颜色
+    /// </summary>
+    public static void MaterColorEntity(GameObject obj)
+    {
+    }
+}

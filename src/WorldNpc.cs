@@ -1,0 +1,6 @@
+/// <summary>
+/// NPC: one row of DataManager's table.
+/// </summary>
+public class WorldNpc
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 物品类型: one row of DataManager's table.
+/// </summary>
+public class itemtype
+{
+}

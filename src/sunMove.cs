@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class sunMove : MonoBehaviour
+{
+    public bool isOperation = true;
+    public float sky;
+}
