@@ -1,4 +1,5 @@
 using MPUIKIT;
+using Newtonsoft.Json;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -143,9 +144,12 @@ public class DataManager : MonoBehaviour
         gameObject.GetComponent<TDGADemoScript>().SetName(name);
     }
 
+    /// <summary>
+    /// Fills the tables from the Tables text in Resources, whose properties are these lists.
+    /// </summary>
     public void Init()
     {
-
+        JsonConvert.PopulateObject((Resources.Load("Tables") as TextAsset).text, this, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
     }
 
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -82,9 +83,26 @@ public class UiManager : MonoBehaviour
     void Start()
     {
         DataManager._Instance.Init();
+        LoadAccount();
         SceneManager.sceneLoaded += SceneLoaded;
         FindCanvas();
         InitSelectServerPanel();
+    }
+
+    /// <summary>
+    /// 读取账户: the saved Accout.txt, else the starting account shipped with the game. The first
+    /// account is played, with its character whose Id is AcctonDataId.
+    /// </summary>
+    private void LoadAccount()
+    {
+        string file = Path.Combine(Tools.AccountStr, "Accout.txt");
+        string json = File.Exists(file) ? File.ReadAllText(file) : (Resources.Load("Accout") as TextAsset).text;
+        DataManager._Instance.acc = JsonConvert.DeserializeObject<List<AcctonModel>>(json);
+        DataManager._Instance.Curret = DataManager._Instance.acc[0];
+        playerdata = DataManager._Instance.Curret.AcctonData.Find(d => d.Id == DataManager._Instance.Curret.AcctonDataId);
+        Light = playerdata.AcctonArchive[0].Light;
+        Music = playerdata.AcctonArchive[0].Music;
+        Sound = playerdata.AcctonArchive[0].Sound;
     }
 
     private void FindCanvas()
@@ -95,11 +113,37 @@ public class UiManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 场景加载完成: finds the Canvas, player, lights and sun of the new scene and builds the HUD.
+    /// 场景加载完成: finds the Canvas, player, lights and sun of the new map scene, places the
+    /// player where the archive says, and builds the HUD.
     /// </summary>
     private void SceneLoaded(Scene scene, LoadSceneMode mode)
     {
+        Archive a = playerdata.AcctonArchive[0];
         FindCanvas();
+        player = GameObject.Find("Player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(a.PlaceX, a.PlaceY, a.PlaceZ);
+        player.GetComponent<SphereCollider>();
+        player.transform.Find("Body").GetComponent<SphereCollider>();
+        // The Find child, one step ahead, meets what the player faces.
+        Transform find = player.transform.Find("Find");
+        find.localPosition = new Vector3(0, 0, 1);
+        find.GetComponent<SphereCollider>().isTrigger = true;
+        player.GetComponent<PlayerMoveAi>().Laser = player.GetComponent<LineRenderer>();
+        player.GetComponent<PlayerMoveAi>().Laser.enabled = false;
+        Directionallight = GameObject.Find("Directional Light");
+        Directionallight.GetComponent<Light>().intensity = 1.6f;
+        Directionallight.GetComponent<LightMove>();
+        DataManager._Instance.sun = GameObject.Find("Sun");
+        // DorN 1 runs the day: the sun moves and the player's lamp follows it.
+        DataManager._Instance.sun.GetComponent<sunMove>().enabled = a.DorN == 1;
+        player.transform.Find("Li").GetComponent<Light>().intensity = 0;
+        player.transform.Find("Li").GetComponent<LiMove>().isOperation = a.DorN == 1;
+        player.transform.Find("Li").gameObject.SetActive(a.DorN == 1);
+        Camera.main.GetComponent<MainCameraNove>().Init();
+        Camera.main.GetComponent<ScaleAndMove>();
+        InitMainPanel();
+        Tools.PetJudge();
     }
 
     /// <summary>

@@ -26,10 +26,21 @@ namespace UnityEngine
             do Engine.Frame(); while (Engine.time < end && !Engine.quit);
         }
 
-        /// <summary>The active object at this hierarchy path from a scene root, e.g. "Canvas/MainPanel/Bg/Pack".</summary>
+        /// <summary>
+        /// The active object at this hierarchy path from a scene root, e.g. "Canvas/MainPanel/Bg/Pack";
+        /// "Name[1]" is the second of siblings that share a name.
+        /// </summary>
         public static GameObject Find(string path)
         {
-            return Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && Engine.PathOf(g) == path);
+            return Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && PathOf(g) == path);
+        }
+
+        static string PathOf(GameObject g)
+        {
+            Transform p = g.transform.parent;
+            if (p == null) return g.name;
+            int same = p.children.Where(c => c.gameObject.name == g.name).ToList().IndexOf(g.transform);
+            return PathOf(p.gameObject) + "/" + g.name + (same > 0 ? "[" + same + "]" : "");
         }
 
         static GameObject Require(string path)
@@ -96,7 +107,7 @@ namespace UnityEngine
             if (root == null) return new List<string>();
             return Engine.Descendants(root).Where(g => g.activeInHierarchy)
                 .SelectMany(g => g.components.OfType<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text)))
-                .Select(t => Engine.PathOf(t.gameObject) + ": " + t.text).ToList();
+                .Select(t => PathOf(t.gameObject) + ": " + t.text).ToList();
         }
     }
 }

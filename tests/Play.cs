@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Starts the game as host/ does, on a fresh save folder, and drives it to the HUD.
+/// </summary>
+static class Play
+{
+    public const string Hud = "Canvas/MainPanel/Bg/";
+
+    static readonly string save = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+
+    static Play()
+    {
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", save);
+    }
+
+    public static string SaveFile { get { return Path.Combine(save, "Accout.txt"); } }
+
+    /// <summary>The first scene, with the saved account kept unless fresh.</summary>
+    public static void Start(bool fresh = true)
+    {
+        Directory.CreateDirectory(save);
+        if (fresh) File.Delete(SaveFile);
+        Runner.Reset("Start");
+        GameObject data = new GameObject("DataManager");
+        data.AddComponent<DataManager>();
+        data.AddComponent<TDGADemoScript>();
+        new GameObject("UiManager").AddComponent<UiManager>();
+        Runner.Frame();
+    }
+
+    /// <summary>Chooses the first server, enters and waits until the main scene shows its HUD.</summary>
+    public static void ToHud(bool fresh = true)
+    {
+        Start(fresh);
+        Tap("Canvas/SelectServerPanel/Bg/Select");
+        Tap("Canvas/SelectPanel/Bg/Scroll View/Viewport/Content/RegisterItem(Clone)");
+        Tap("Canvas/SelectServerPanel/Bg/Enter");
+        Runner.Run(3f);
+    }
+
+    /// <summary>Taps, then runs one frame, as host/ does after each command.</summary>
+    public static void Tap(string path)
+    {
+        Runner.Tap(path);
+        Runner.Frame();
+    }
+
+    public static string Text(string path) { return Runner.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
+
+    public static Data Player { get { return UiManager._Instance.playerdata; } }
+
+    public static Archive Archive { get { return UiManager._Instance.playerdata.AcctonArchive[0]; } }
+
+    public static MainPanelCtrl Main { get { return UiManager._Instance.MainPanelManager.MainPanelctrl; } }
+
+    public static string Scene { get { return SceneManager.GetActiveScene().name; } }
+}
