@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Sockets;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -87,6 +88,17 @@ public class UiManager : MonoBehaviour
         SceneManager.sceneLoaded += SceneLoaded;
         FindCanvas();
         InitSelectServerPanel();
+        // 连接服务器: without it the game goes on.
+        NetworkSocketManager network = gameObject.AddComponent<NetworkSocketManager>();
+        try
+        {
+            network.Init();
+        }
+        catch (SocketException e)
+        {
+            Debug.Log("连接服务器失败: " + e.Message);
+            Destroy(network);
+        }
     }
 
     /// <summary>
