@@ -22,7 +22,8 @@ public static class GameServer
     {
         Start();
         Console.WriteLine("Game server on 127.0.0.1:" + Port + "; Enter stops it.");
-        Console.ReadLine();
+        // Without a console (stdin closed) it runs until it is killed.
+        if (Console.ReadLine() == null) Thread.Sleep(Timeout.Infinite);
     }
 
     /// <summary>Starts listening once; each client is served on its own background thread.</summary>
