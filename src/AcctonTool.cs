@@ -4,4 +4,6 @@
 public class AcctonTool
 {
     public int Id;
+    public int Dp;//耐久
+    public int MaxDp;
 }

@@ -4,5 +4,7 @@
 public class AcctonWeapon
 {
     public int Id;
+    public int Dp;//耐久
+    public int MaxDp;
     public int State;//2 拥有
 }

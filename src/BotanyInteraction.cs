@@ -73,6 +73,11 @@ public class BotanyInteraction : MonoBehaviour
     /// </summary>
     private Toil ACC;
 
+    void Start()
+    {
+        Init();
+    }
+
     public void Init()
     {
         // Overwrites the inspector values of the gather count, costs and drop ids with the Toil

@@ -3,4 +3,6 @@
 /// </summary>
 public class Fish
 {
+    public int Id;//鱼塘
+    public int PropId;//鱼
 }

@@ -96,24 +96,50 @@ public partial class Tools
     }
 
     /// <summary>
-    /// 手持
+    /// 手持: the HUD's durability ring shows the wear of what the player holds, the tool while
+    /// facing something to gather or fish, else the weapon; full when it does not wear.
     /// </summary>
     public static void PlayerHold()
     {
+        Data data = UiManager._Instance.playerdata;
+        int opt = UiManager._Instance.MainPanelManager.MainPanelctrl.Opt;
+        int dp = 0;
+        int maxDp = 0;
+        if (opt == 2 || opt == 11)
+        {
+            AcctonTool tool = data.AcctonTool.Find(t => t.Id == data.AcctonArchive[0].Tool);
+            if (tool != null)
+            {
+                dp = tool.Dp;
+                maxDp = tool.MaxDp;
+            }
+        }
+        else
+        {
+            AcctonWeapon weapon = data.AcctonWeapon.Find(w => w.Id == data.AcctonArchive[0].Weapon);
+            if (weapon != null)
+            {
+                dp = weapon.Dp;
+                maxDp = weapon.MaxDp;
+            }
+        }
+        UiManager._Instance.MainPanelManager.MainPanelview.NJ.fillAmount = maxDp > 0 ? (float)dp / maxDp : 1;
     }
 
     /// <summary>
-    /// 战斗属性
+    /// 属性: the player's speed, doubled on a mount.
     /// </summary>
     public static void PlayerHurt()
     {
+        UiManager._Instance.player.GetComponent<PlayerMoveAi>().speed = UiManager._Instance.playerdata.AcctonArchive[0].isMount ? 10 : 5;
     }
 
     /// <summary>
-    /// 换装
+    /// 换装: the mount's model under the player shows while riding.
     /// </summary>
     public static void PlayerHZ()
     {
+        UiManager._Instance.player.transform.Find("Car").gameObject.SetActive(UiManager._Instance.playerdata.AcctonArchive[0].isMount);
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -48,6 +49,22 @@ static class Play
         Runner.Tap(path);
         Runner.Frame();
     }
+
+    /// <summary>An object of the map, with a box collider, just in front of the player.</summary>
+    public static GameObject InFront(string name)
+    {
+        var g = new GameObject(name);
+        g.AddComponent<BoxCollider>();
+        g.AddComponent<AudioSource>();
+        Transform p = UiManager._Instance.player.transform;
+        g.transform.position = p.position + p.forward * 1.5f;
+        return g;
+    }
+
+    /// <summary>The texts of the hint toasts on screen.</summary>
+    public static string Hints { get { return string.Join(" ", Runner.Texts("Canvas").Where(t => t.StartsWith("Canvas/HintPanel"))); } }
+
+    public static PlayerMoveAi Mover { get { return UiManager._Instance.player.GetComponent<PlayerMoveAi>(); } }
 
     public static string Text(string path) { return Runner.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
 

@@ -87,9 +87,23 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Nothing is hit: there is no scene geometry to cast against.</summary>
+    /// <summary>Rays hit nothing (there is no scene geometry); overlaps test the colliders' bounds.</summary>
     public static class Physics
     {
+        /// <summary>Enabled colliders on active objects whose bounds the sphere touches.</summary>
+        public static Collider[] OverlapSphere(Vector3 position, float radius)
+        {
+            return Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>())
+                .Where(c => c.enabled && Touches(c.bounds, position, radius)).ToArray();
+        }
+
+        static bool Touches(Bounds b, Vector3 p, float radius)
+        {
+            Vector3 min = b.min, max = b.max;
+            var nearest = new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
+            return (nearest - p).sqrMagnitude <= radius * radius;
+        }
+
         public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default(RaycastHit); return false; }
 
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { hit = default(RaycastHit); return false; }

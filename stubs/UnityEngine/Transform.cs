@@ -19,6 +19,12 @@ namespace UnityEngine
 
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
 
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; t != null; t = t.parentValue) if (t == parent) return true;
+            return false;
+        }
+
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 
         public int childCount { get { return children.Count; } }
