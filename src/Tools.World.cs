@@ -143,24 +143,60 @@ public partial class Tools
     }
 
     /// <summary>
-    /// 支付建筑: false when it cannot be paid.
+    /// 支付建筑: the materials of the building's recipe (its book) leave the bag; false, and
+    /// nothing taken, when the bag lacks one of them.
     /// </summary>
     public static bool PlayerDeduct(int Id)
     {
-        return false;
+        Book book = DataManager._Instance.book.Find(b => b.Id == Id);
+        if (book == null)
+        {
+            return true;
+        }
+        int[,] cost =
+        {
+            { book.PropAId, book.PropAQTY }, { book.PropBId, book.PropBQTY }, { book.PropCId, book.PropCQTY },
+            { book.PropDId, book.PropDQTY }, { book.PropEId, book.PropEQTY }, { book.PropFId, book.PropFQTY },
+        };
+        for (int i = 0; i < 6; i++)
+        {
+            if (cost[i, 0] > 0 && !PlayerPackMackNumber(cost[i, 0], cost[i, 1]))
+            {
+                return false;
+            }
+        }
+        for (int i = 0; i < 6; i++)
+        {
+            if (cost[i, 0] > 0)
+            {
+                PlayerCosProp(cost[i, 0], cost[i, 1]);
+            }
+        }
+        return true;
     }
 
     /// <summary>
-    /// 取消放置
+    /// 取消放置: the building not yet placed leaves the scene and its buttons slide away.
     /// </summary>
     public static void BuilBtnBack()
     {
+        if (UiManager._Instance.AtPresentObj != null)
+        {
+            Destroy(UiManager._Instance.AtPresentObj.transform.parent.gameObject);
+        }
+        UiManager._Instance.AtPresentObj = null;
+        UiManager._Instance.OptForObject = null;
+        UiManager._Instance.BuildPanelManager.BuildPanelctrl.BtnFalse();
     }
 
     /// <summary>
-    /// 恢复颜色
+    /// 恢复颜色: the building's own colours come back after the footprint's tint.
     /// </summary>
     public static void MaterColorEntity(GameObject obj)
     {
+        foreach (Renderer renderer in obj.GetComponentsInChildren<Renderer>())
+        {
+            renderer.material.color = Color.white;
+        }
     }
 }

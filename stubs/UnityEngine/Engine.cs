@@ -390,6 +390,16 @@ namespace UnityEngine
             SceneManager.sceneLoaded?.Invoke(SceneManager.GetActiveScene(), LoadSceneMode.Single);
         }
 
+        /// <summary>Objects whose Destroy has come due go now, as at the end of Unity's frame.</summary>
+        internal static void DestroyDue()
+        {
+            foreach (var d in destroyQueue.Where(d => d.Value <= time + 1e-6).ToList())
+            {
+                destroyQueue.Remove(d);
+                DestroyNow(d.Key);
+            }
+        }
+
         internal static void Frame()
         {
             if (quit) return;
@@ -409,11 +419,7 @@ namespace UnityEngine
             RunInvokes();
             Broadcast("LateUpdate");
             ResumeCoroutines(true);
-            foreach (var d in destroyQueue.Where(d => d.Value <= time + 1e-6).ToList())
-            {
-                destroyQueue.Remove(d);
-                DestroyNow(d.Key);
-            }
+            DestroyDue();
             foreach (AsyncOperation op in loads.ToList())
             {
                 if (op.progress < 0.9f) op.progress = Math.Min(0.9f, op.progress + 0.1f);

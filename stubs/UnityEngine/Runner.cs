@@ -9,6 +9,10 @@ using UnityEngine.UI;
 
 namespace UnityEngine
 {
+    /// <summary>
+    /// Input is handled as within a frame: what it destroys is gone before the next frame, as the
+    /// end of Unity's frame would have it.
+    /// </summary>
     public static class Runner
     {
         /// <summary>Empties the world and starts again at time 0 in the named first scene.</summary>
@@ -55,6 +59,7 @@ namespace UnityEngine
             Button b = Require(path).components.OfType<Button>().FirstOrDefault();
             if (b == null || !b.enabled || !b.interactable) throw new InvalidOperationException("No enabled Button at " + path);
             b.onClick.Invoke();
+            Engine.DestroyDue();
         }
 
         static PointerEventData Pointer(GameObject g, Vector2 position)
@@ -71,18 +76,21 @@ namespace UnityEngine
         {
             GameObject g = Require(path);
             foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(g)) h.OnPointerDown(Pointer(g, Vector2.zero));
+            Engine.DestroyDue();
         }
 
         public static void Release(string path)
         {
             GameObject g = Require(path);
             foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(g)) h.OnPointerUp(Pointer(g, Vector2.zero));
+            Engine.DestroyDue();
         }
 
         public static void Drag(string path, float x, float y)
         {
             GameObject g = Require(path);
             foreach (IDragHandler h in Handlers<IDragHandler>(g)) h.OnDrag(Pointer(g, new Vector2(x, y)));
+            Engine.DestroyDue();
         }
 
         public static void Type(string path, string text)
@@ -91,6 +99,7 @@ namespace UnityEngine
             if (f == null) throw new InvalidOperationException("No InputField at " + path);
             f.text = text;
             f.onEndEdit.Invoke(f.text);
+            Engine.DestroyDue();
         }
 
         public static void Slide(string path, float value)
@@ -98,6 +107,7 @@ namespace UnityEngine
             Slider s = Require(path).components.OfType<Slider>().FirstOrDefault();
             if (s == null) throw new InvalidOperationException("No Slider at " + path);
             s.value = value;
+            Engine.DestroyDue();
         }
 
         /// <summary>Every active, non-empty Text under the root, as "path: text".</summary>
