@@ -80,6 +80,11 @@ public class PlayerMoveAi : MonoBehaviour
         GoId = best == null ? 0 : Id(best);
         MainPanelCtrl main = UiManager._Instance.MainPanelManager.MainPanelctrl;
         main.Opt = best == null ? 0 : Kind(best);
+        // A workshop's category is the kind of recipe it makes.
+        if (best != null && best.TryGetComponent(out ObjectControlManager building))
+        {
+            main.Type = building.Category;
+        }
         main.RefTool();
     }
 
