@@ -1,9 +1,12 @@
 using UnityEngine;
 
+/// <summary>
+/// 农田: names the farm plot the player faces.
+/// </summary>
 public class FarmPanelCtrl : MonoBehaviour
 {
     public FarmPanelManager FarmPanelmanager;
-    public GameObject Farm;
+    public GameObject Farm;//农田
 
     public void Init()
     {
@@ -12,5 +15,11 @@ public class FarmPanelCtrl : MonoBehaviour
 
     public void Refresh()
     {
+        FarmPanelmanager.FarmPanelview.Title.text = Tools.StrHin(DataManager._Instance.farm.Find(f => f.Id == Farm.GetComponent<ObjectControlManager>().Id)?.NameTX ?? 0);
+    }
+
+    public void Back()
+    {
+        gameObject.SetActive(false);
     }
 }

@@ -3,4 +3,6 @@
 /// </summary>
 public class Matrix
 {
+    public int Id;
+    public int NameTX;//名字文本
 }

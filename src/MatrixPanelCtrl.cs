@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// 神器: names the artifact of the matrix the player faces.
+/// </summary>
 public class MatrixPanelCtrl : MonoBehaviour
 {
     public MatrixPanelManager MatrixPanelmanager;
@@ -12,9 +15,12 @@ public class MatrixPanelCtrl : MonoBehaviour
 
     public void Refresh()
     {
+        Matrix matrix = DataManager._Instance.matrix.Find(m => m.Id == NpcID);
+        MatrixPanelmanager.MatrixPanelview.Title.text = matrix == null ? "" : Tools.StrHin(matrix.NameTX);
     }
 
     public void Back()
     {
+        gameObject.SetActive(false);
     }
 }

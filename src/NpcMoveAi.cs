@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// NPC: its id and category (8 one to hire, 9 a familiar); a disabled one does not answer.
+/// </summary>
 public class NpcMoveAi : MonoBehaviour
 {
     public int Category;

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// 祈神: names the god of the shrine.
+/// </summary>
 public class PrayPanelCtrl : MonoBehaviour
 {
     public PrayPanelManager PrayPanelmanager;
@@ -12,5 +15,11 @@ public class PrayPanelCtrl : MonoBehaviour
 
     public void Refresh()
     {
+        PrayPanelmanager.PrayPanelview.Title.text = Tools.StrHin(DataManager._Instance.praygods.Find(p => p.Id == NpcID)?.NameTX ?? 0);
+    }
+
+    public void Back()
+    {
+        gameObject.SetActive(false);
     }
 }

@@ -1,10 +1,13 @@
 using UnityEngine;
 
+/// <summary>
+/// 招募: names the person the player may hire.
+/// </summary>
 public class RecPanelCtrl : MonoBehaviour
 {
     public RecPanelManager RecPanelmanager;
     public int NpcID;
-    public GameObject Npc;
+    public GameObject Npc;//人物
 
     public void Init()
     {
@@ -13,5 +16,20 @@ public class RecPanelCtrl : MonoBehaviour
 
     public void Refresh()
     {
+        RecPanelmanager.RecPanelview.Title.text = Name(NpcID);
+    }
+
+    public void Back()
+    {
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The NPC table's name for the id.
+    /// </summary>
+    private static string Name(int Id)
+    {
+        WorldNpc npc = DataManager._Instance.worldnpc.Find(w => w.Id == Id);
+        return npc == null ? "" : Tools.StrHin(npc.NameTX);
     }
 }

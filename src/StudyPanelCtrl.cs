@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// 研学: names what the player may study here.
+/// </summary>
 public class StudyPanelCtrl : MonoBehaviour
 {
     public StudyPanelManager StudyPanelmanager;
@@ -12,5 +15,11 @@ public class StudyPanelCtrl : MonoBehaviour
 
     public void Refresh()
     {
+        StudyPanelmanager.StudyPanelview.Title.text = Tools.StrHin(DataManager._Instance.study.Find(s => s.Id == NpcId)?.NameTX ?? 0);
+    }
+
+    public void Back()
+    {
+        gameObject.SetActive(false);
     }
 }

@@ -52,6 +52,7 @@ public class UiManager : MonoBehaviour
     public EntPanelManager EntPanelManager;
     public MetroPanelManager MetroPanelManager;
     public MailBoxPanelManager MailBoxPanelManager;
+    public MailPanelManager MailPanelManager;
     public NpcRequirePanelManager NpcRequirePanelManager;
     public RaisePanelManager RaisePanelManager;
     public MakePanelManager MakePanelManager;
@@ -301,6 +302,13 @@ public class UiManager : MonoBehaviour
         if (Show(MailBoxPanelManager)) return;
         MailBoxPanelManager = Panel("MailBoxPanel").AddComponent<MailBoxPanelManager>();
         MailBoxPanelManager.Init();
+    }
+
+    public void InitMailPanel()
+    {
+        if (Show(MailPanelManager)) return;
+        MailPanelManager = Panel("MailPanel").AddComponent<MailPanelManager>();
+        MailPanelManager.Init();
     }
 
     public void InitNpcRequirePanel()
