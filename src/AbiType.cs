@@ -3,4 +3,6 @@
 /// </summary>
 public class AbiType
 {
+    public int Id;
+    public int NameTX;//名字文本
 }

@@ -3,4 +3,7 @@
 /// </summary>
 public class Back
 {
+    public int Id;
+    public int IconId;
+    public int NameTX;//名字文本
 }

@@ -1759,6 +1759,7 @@ public class MainPanelCtrl : MonoBehaviour
                     // destroyed with the player.
                     GameObject obj = UnityEngine.GameObject.Instantiate(Resources.Load("Obj/Scenery/jiantou"), UiManager._Instance.player.gameObject.transform) as UnityEngine.GameObject;
                     obj.transform.name = "jiantou";
+                    obj.AddComponent<PlayerJT>();
                 }
 
                 // The pointer is moved to an offset of the Build button (60 left, 40 up, rotated
@@ -2253,6 +2254,7 @@ public class MainPanelCtrl : MonoBehaviour
                 {
                     GameObject obj = UnityEngine.GameObject.Instantiate(Resources.Load("Obj/Scenery/jiantou"), UiManager._Instance.player.gameObject.transform) as UnityEngine.GameObject;
                     obj.transform.name = "jiantou";
+                    obj.AddComponent<PlayerJT>();
                 }
 
                 if (DataManager._Instance.guide[j].Id == 4 || DataManager._Instance.guide[j].Id == 22 || DataManager._Instance.guide[j].Id == 25 || DataManager._Instance.guide[j].Id == 39)

@@ -299,6 +299,7 @@ public class MainPanelView : MonoBehaviour
 
         Track.onClick.AddListener(MainPanelmanager.MainPanelctrl.TraOp);
         DAsleep.onClick.AddListener(MainPanelmanager.MainPanelctrl.DAsleep);
+        transform.Find("Bg/Diary").GetComponent<Button>().onClick.AddListener(MainPanelmanager.MainPanelctrl.Diary);
     }
 
 }

@@ -3,4 +3,7 @@
 /// </summary>
 public class Talent
 {
+    public int Id;
+    public int Type;//能力类型
+    public int NameTX;//名字文本
 }

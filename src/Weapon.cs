@@ -5,6 +5,7 @@ public class Weapon
 {
     public int Id;
     public int IconId;
+    public int NameTX;//名字文本
     public int Type;//2 远程
     public float MinRange;
     public float MaxRange;
