@@ -5,6 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class AcctonModel
 {
+    public string Password;//密码
     public int AcctonDataId;//当前角色
     public List<Data> AcctonData = new List<Data>();//角色
 }

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// 阅读: closing it leaves UiManager with no reading panel open.
+/// </summary>
 public class ReadPanelCtrl : MonoBehaviour
 {
     public ReadPanelManager ReadPanelmanager;
@@ -11,5 +14,7 @@ public class ReadPanelCtrl : MonoBehaviour
 
     public void Back()
     {
+        UiManager._Instance.ReadPanel = null;
+        gameObject.SetActive(false);
     }
 }

@@ -219,9 +219,12 @@ public class UiManager : MonoBehaviour
 
     public void InitSetPanel()
     {
-        if (Show(SetPanelManager)) return;
-        SetPanelManager = Panel("SetPanel").AddComponent<SetPanelManager>();
-        SetPanelManager.Init();
+        if (!Show(SetPanelManager))
+        {
+            SetPanelManager = Panel("SetPanel").AddComponent<SetPanelManager>();
+            SetPanelManager.Init();
+        }
+        SetPanelManager.SetPanelctrl.Refresh();
     }
 
     /// <summary>
