@@ -21,7 +21,7 @@ public class BuildPanelCtrl : MonoBehaviour
     /// </summary>
     public void Refresh()
     {
-        Clear(BuildPanelmanager.BuildPanelview.TypeContent.transform);
+        Tools.ClearChildren(BuildPanelmanager.BuildPanelview.TypeContent.transform);
         foreach (itemtype type in DataManager._Instance.itemtype)
         {
             GameObject btn = Instantiate(BuildPanelmanager.BuildPanelview.BtnItem, BuildPanelmanager.BuildPanelview.TypeContent.transform);
@@ -43,7 +43,7 @@ public class BuildPanelCtrl : MonoBehaviour
     /// </summary>
     public void RefreshTwo(int type)
     {
-        Clear(BuildPanelmanager.BuildPanelview.Content.transform);
+        Tools.ClearChildren(BuildPanelmanager.BuildPanelview.Content.transform);
         foreach (Item item in DataManager._Instance.item)
         {
             if (item.Type != type)
@@ -65,14 +65,6 @@ public class BuildPanelCtrl : MonoBehaviour
     {
         TypeStorageNumber built = UiManager._Instance.playerdata.PlayerTypeStorageNumber.Find(s => s.Id == type);
         return built == null ? 0 : built.Number;
-    }
-
-    private static void Clear(Transform content)
-    {
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
     }
 
     /// <summary>

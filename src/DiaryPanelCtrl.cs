@@ -16,10 +16,7 @@ public class DiaryPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = DiaryPanelmanager.DiaryPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         foreach (Guide step in DataManager._Instance.guide)
         {
             if (step.Id >= UiManager._Instance.playerdata.AcctonArchive[0].GuideId)

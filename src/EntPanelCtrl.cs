@@ -23,10 +23,7 @@ public class EntPanelCtrl : MonoBehaviour
         EntPanelmanager.EntPanelview.Title.text = npc == null ? "" : Tools.StrHin(npc.NameTX);
         EntPanelmanager.EntPanelview.Choose.text = "";
         Transform content = EntPanelmanager.EntPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         foreach (AcctonProp stack in UiManager._Instance.playerdata.AcctonProp)
         {
             GameObject item = Instantiate(EntPanelmanager.EntPanelview.EntItem, content);

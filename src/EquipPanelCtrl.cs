@@ -18,10 +18,7 @@ public class EquipPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = EquipPanelmanager.EquipPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         Data data = UiManager._Instance.playerdata;
         Archive a = data.AcctonArchive[0];
         foreach (AcctonWeapon w in data.AcctonWeapon)

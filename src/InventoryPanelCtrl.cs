@@ -17,10 +17,7 @@ public class InventoryPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = InventoryPanelmanager.InventoryPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         List<int> listed = new List<int>();
         foreach (AcctonProp prop in UiManager._Instance.playerdata.AcctonProp)
         {

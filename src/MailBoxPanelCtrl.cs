@@ -17,10 +17,7 @@ public class MailBoxPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = MailBoxPanelmanager.MailBoxPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         UiManager._Instance.playerdata.maildata.Sort((a, b) => a.orderNum.CompareTo(b.orderNum));
         foreach (MailData mail in UiManager._Instance.playerdata.maildata)
         {

@@ -31,9 +31,7 @@ public class MakePanelCtrl : MonoBehaviour
     private static Architecture Record()
     {
         GameObject go = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go;
-        Vector3 at = go.transform.parent.position;
-        int id = go.GetComponent<ObjectControlManager>().Id;
-        return UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == id && a.x == at.x && a.y == at.y && a.z == at.z);
+        return Tools.PlayerBuilding(go.GetComponent<ObjectControlManager>().Id, go.transform.parent.position);
     }
 
     private static Book Recipe(int id)
@@ -48,10 +46,7 @@ public class MakePanelCtrl : MonoBehaviour
     {
         MakePanelView view = MakePanelmanager.MakePanelview;
         view.DesObj.SetActive(true);
-        for (int i = 0; i < view.Content.transform.childCount; i++)
-        {
-            Destroy(view.Content.transform.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(view.Content.transform);
         foreach (Book book in DataManager._Instance.book)
         {
             if (book.Type != Type || !UiManager._Instance.playerdata.AcctonBook.Exists(b => b.Id == book.Id && b.state == 2))

@@ -17,10 +17,7 @@ public class MetroPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = MetroPanelmanager.MetroPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         foreach (Convey convey in DataManager._Instance.convey)
         {
             Map map = DataManager._Instance.map.Find(m => m.Id == convey.MapId);

@@ -63,7 +63,7 @@ public class ObjectControlManager : MonoBehaviour, IPointerDownHandler, IDragHan
         {
             return;
         }
-        Architecture record = UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == Id && a.x == BuilPos.x && a.y == BuilPos.y && a.z == BuilPos.z);
+        Architecture record = Tools.PlayerBuilding(Id, BuilPos);
         double now = new TimeSpan(DateTime.UtcNow.Ticks).TotalSeconds;
         string left = record == null || record.isManufacture != 1 ? "" : Math.Max(0, Math.Ceiling(record.MakingTime - now)) + "s";
         CountDownBtn.transform.Find("Text").GetComponent<Text>().text = left;

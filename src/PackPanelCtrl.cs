@@ -163,18 +163,13 @@ public class PackPanelCtrl : MonoBehaviour
     /// </summary>
     private Architecture Box()
     {
-        Vector3 at = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position;
-        int id = UiManager._Instance.BoxPanelManager.BoxPanelctrl.str;
-        return UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == id && a.x == at.x && a.y == at.y && a.z == at.z);
+        return Tools.PlayerBuilding(UiManager._Instance.BoxPanelManager.BoxPanelctrl.str, UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position);
     }
 
     //格子清空
     public void omit()
     {
-        for (int i = 0; i < PackPanelmanager.PackPanelview.Content.transform.childCount; i++)
-        {
-            Destroy(PackPanelmanager.PackPanelview.Content.transform.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(PackPanelmanager.PackPanelview.Content.transform);
     }
 
     //物品清空

@@ -18,10 +18,7 @@ public class PedlarPanelCtrl : MonoBehaviour
     public void Refresh()
     {
         Transform content = PedlarPanelmanager.PedlarPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         foreach (Pedlar deal in DataManager._Instance.pedlar)
         {
             if (deal.NpcId != NpcId)

@@ -25,10 +25,7 @@ public class RepairPanelCtrl : MonoBehaviour
         te = 0;
         RepairPanelmanager.RepairPanelview.Detail.SetActive(false);
         Transform content = RepairPanelmanager.RepairPanelview.Content.transform;
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
+        Tools.ClearChildren(content);
         foreach (AcctonWeapon w in UiManager._Instance.playerdata.AcctonWeapon)
         {
             Weapon row = DataManager._Instance.weapon.Find(r => r.Id == w.Id);

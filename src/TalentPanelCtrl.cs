@@ -15,18 +15,10 @@ public class TalentPanelCtrl : MonoBehaviour
         TalentPanelmanager = this.gameObject.GetComponent<TalentPanelManager>();
     }
 
-    private static void Clear(Transform content)
-    {
-        for (int i = 0; i < content.childCount; i++)
-        {
-            Destroy(content.GetChild(i).gameObject);
-        }
-    }
-
     public void Refresh()
     {
         Transform tabs = TalentPanelmanager.TalentPanelview.TypeContent.transform;
-        Clear(tabs);
+        Tools.ClearChildren(tabs);
         foreach (AbiType type in DataManager._Instance.abitype)
         {
             GameObject tab = Instantiate(TalentPanelmanager.TalentPanelview.TalentItem, tabs);
@@ -44,7 +36,7 @@ public class TalentPanelCtrl : MonoBehaviour
     public void RefreshTalent(int type)
     {
         Transform content = TalentPanelmanager.TalentPanelview.Content.transform;
-        Clear(content);
+        Tools.ClearChildren(content);
         foreach (Talent talent in DataManager._Instance.talent)
         {
             if (talent.Type != type)

@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 文本与图标: texts by id from the language table, prop names and icons, and the hint toasts.
+/// 文本与图标: texts by id from the language table, prop names and icons, the hint toasts, and
+/// emptying a panel's list.
 /// </summary>
 public partial class Tools
 {
@@ -57,6 +58,17 @@ public partial class Tools
             }
         }
         return 0;
+    }
+
+    /// <summary>
+    /// 清空列表: every child of the content goes at the end of the frame.
+    /// </summary>
+    public static void ClearChildren(Transform content)
+    {
+        for (int i = 0; i < content.childCount; i++)
+        {
+            Destroy(content.GetChild(i).gameObject);
+        }
     }
 
     /// <summary>

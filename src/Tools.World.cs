@@ -143,6 +143,14 @@ public partial class Tools
     }
 
     /// <summary>
+    /// 建筑记录: the player's building with this id at exactly this place, or null.
+    /// </summary>
+    public static Architecture PlayerBuilding(int Id, Vector3 at)
+    {
+        return UiManager._Instance.playerdata.PlayerArchitecture.Find(a => a.ID == Id && a.x == at.x && a.y == at.y && a.z == at.z);
+    }
+
+    /// <summary>
     /// 支付建筑: the materials of the building's recipe (its book) leave the bag; false, and
     /// nothing taken, when the bag lacks one of them.
     /// </summary>
