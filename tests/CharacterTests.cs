@@ -48,6 +48,17 @@ public class CharacterTests
     }
 
     [Fact]
+    public void TheDiaryListsTheGuideStepsDone()
+    {
+        Play.ToHud();
+        Play.Archive.GuideId = 4;
+        Play.Tap(Play.Hud + "Diary");
+        const string List = "Canvas/DiaryPanel/Bg/Scroll View/Viewport/Content/";
+        Assert.Equal("第一课", Play.Text(List + "Diary3/Text"));
+        Assert.Null(Runner.Find(List + "Diary4"));
+    }
+
+    [Fact]
     public void SleepingRestoresPowerToFullThenThePlayerWakes()
     {
         Play.ToHud();
