@@ -12,15 +12,8 @@ public class BagTests
     /// <summary>A placed box (building 30 with four slots) in front of the player, and its record.</summary>
     static Architecture OpenBox(params AcctonProp[] items)
     {
-        GameObject root = new GameObject("BoxRoot");
-        GameObject box = Play.InFront("Box");
-        root.transform.position = box.transform.position;
-        box.transform.SetParent(root.transform);
-        ObjectControlManager control = box.AddComponent<ObjectControlManager>();
-        control.type = 4;
-        control.Id = 30;
-        var record = new Architecture { ID = 30, x = root.transform.position.x, y = root.transform.position.y, z = root.transform.position.z, Grid = 4, prop = items.ToList() };
-        Play.Player.PlayerArchitecture.Add(record);
+        Architecture record = Play.Building("Box", 4, 30, 0, 4);
+        record.prop = items.ToList();
         Runner.Run(0.1f);
         Play.Tap(Play.Hud + "MailBtn/Tool");
         Runner.Run(0.1f);
@@ -33,7 +26,7 @@ public class BagTests
         Play.ToHud();
         Play.Archive.GridNumber = 1;
         Tools.PlayerGatherTWO(2, 5);
-        BotanyInteraction tree = Play.InFront("Tree").AddComponent<BotanyInteraction>();
+        BotanyInteraction tree = Play.InFront<BotanyInteraction>("Tree");
         tree.ToilId = 1;
         tree.PlantKind = true;
         Runner.Run(0.1f);

@@ -131,7 +131,7 @@ public class BuildingTests
     public void TheRebuildPanelNamesWhatTheBuildingBecomes()
     {
         Play.ToHud();
-        BuildAi bridge = Play.InFront("Bridge").AddComponent<BuildAi>();
+        BuildAi bridge = Play.InFront<BuildAi>("Bridge");
         bridge.Type = 12;
         bridge.ReBuildId = 1;
         Runner.Run(0.1f);

@@ -62,7 +62,7 @@ public class CharacterTests
     public void SleepingRestoresPowerToFullThenThePlayerWakes()
     {
         Play.ToHud();
-        BuildAi bed = Play.InFront("Bed").AddComponent<BuildAi>();
+        BuildAi bed = Play.InFront<BuildAi>("Bed");
         bed.Type = 5;
         SleepTree tree = bed.gameObject.AddComponent<SleepTree>();
         Play.Archive.PlayerPower = 91;
@@ -90,7 +90,7 @@ public class CharacterTests
         Play.Archive.GuideId = 3;
         Play.Main.Refresh();
         Assert.Equal("第一课", Play.Text(Play.Hud + "Diary/Te"));
-        BotanyInteraction tree = Play.InFront("Tree").AddComponent<BotanyInteraction>();
+        BotanyInteraction tree = Play.InFront<BotanyInteraction>("Tree");
         tree.Id = 11;
         tree.ToilId = 2;
         tree.PlantKind = true;

@@ -12,27 +12,12 @@ public class MakingTests
     /// <summary>A placed workshop (building 2, making recipes of type 2) in front of the player.</summary>
     static Architecture Workshop()
     {
-        GameObject root = new GameObject("WorkshopRoot");
-        GameObject shop = Play.InFront("Workshop");
-        root.transform.position = shop.transform.position;
-        shop.transform.SetParent(root.transform);
-        ObjectControlManager control = shop.AddComponent<ObjectControlManager>();
-        control.type = 7;
-        control.Id = 2;
-        control.Category = 2;
-        var record = new Architecture { ID = 2, x = root.transform.position.x, y = root.transform.position.y, z = root.transform.position.z };
-        Play.Player.PlayerArchitecture.Add(record);
+        Architecture record = Play.Building("Workshop", 7, 2, 2, 0);
         Play.Player.AcctonBook.Single(b => b.Id == 100).state = 2;
         Runner.Run(0.1f);
         Play.Tap(Tool);
         Play.Tap(Make + "DesObj/Scroll View/Viewport/Content/Grid(Clone)/MakeItem100");
         return record;
-    }
-
-    static T Facing<T>(string name) where T : Component
-    {
-        T thing = Play.InFront(name).AddComponent<T>();
-        return thing;
     }
 
     [Fact]
@@ -72,7 +57,7 @@ public class MakingTests
     public void TheTraderSellsAndBuysButNotWithoutGold()
     {
         Play.ToHud();
-        BuildAi trader = Facing<BuildAi>("Trader");
+        BuildAi trader = Play.InFront<BuildAi>("Trader");
         trader.Type = 10;
         trader.Id = 8;
         Runner.Run(0.1f);
@@ -95,7 +80,7 @@ public class MakingTests
     public void TheGuestIsServedItsDishThenDinesAndLeaves()
     {
         Play.ToHud();
-        ShopNpcMove guest = Facing<ShopNpcMove>("Guest");
+        ShopNpcMove guest = Play.InFront<ShopNpcMove>("Guest");
         guest.gameObject.AddComponent<Animator>();
         guest.shopid = 1;
         Runner.Run(0.1f);
@@ -117,7 +102,7 @@ public class MakingTests
     public void TheCapsuleMachinePullsForCrystalAndRerollsForGold()
     {
         Play.ToHud();
-        BuildAi machine = Facing<BuildAi>("Capsule");
+        BuildAi machine = Play.InFront<BuildAi>("Capsule");
         machine.Type = 20;
         Runner.Run(0.1f);
         Play.Tap(Tool);

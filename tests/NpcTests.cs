@@ -8,14 +8,9 @@ public class NpcTests
 {
     const string Tool = Play.Hud + "MailBtn/Tool";
 
-    static T Facing<T>(string name) where T : Component
-    {
-        return Play.InFront(name).AddComponent<T>();
-    }
-
     static BuildAi Fixture(string name, int type, int id, int category = 0)
     {
-        BuildAi fixture = Facing<BuildAi>(name);
+        BuildAi fixture = Play.InFront<BuildAi>(name);
         fixture.Type = type;
         fixture.Id = id;
         fixture.Category = category;
@@ -24,7 +19,7 @@ public class NpcTests
 
     static NpcMoveAi Npc(int category, int id)
     {
-        NpcMoveAi npc = Facing<NpcMoveAi>("Npc");
+        NpcMoveAi npc = Play.InFront<NpcMoveAi>("Npc");
         npc.Category = category;
         npc.Id = id;
         return npc;
@@ -54,14 +49,14 @@ public class NpcTests
         Assert.Equal("木工", Open(() => Fixture("School", 14, 1).gameObject, "StudyPanel"));
         Assert.Equal("麦田", Open(() =>
         {
-            ObjectControlManager plot = Facing<ObjectControlManager>("Field");
+            ObjectControlManager plot = Play.InFront<ObjectControlManager>("Field");
             plot.type = 8;
             plot.Id = 3;
             return plot.gameObject;
         }, "FarmPanel"));
         Assert.Equal("小鸡", Open(() =>
         {
-            Raise chicken = Facing<Raise>("Chicken");
+            Raise chicken = Play.InFront<Raise>("Chicken");
             chicken.Id = 4441;
             chicken.isGoods = true;
             chicken.gameObject.AddComponent<DWji>().Zt = 1;
@@ -73,7 +68,7 @@ public class NpcTests
     public void AnAnimalNotReadyIsNotTended()
     {
         Play.ToHud();
-        Raise cow = Facing<Raise>("Cow");
+        Raise cow = Play.InFront<Raise>("Cow");
         cow.Id = 4442;
         cow.isGoods = true;
         cow.gameObject.AddComponent<DWnu>();

@@ -61,6 +61,31 @@ static class Play
         return g;
     }
 
+    /// <summary>An object of the map in front of the player, carrying T.</summary>
+    public static T InFront<T>(string name) where T : Component
+    {
+        return InFront(name).AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A placed building of the player's just in front (its object under a root at the recorded
+    /// place), with its record.
+    /// </summary>
+    public static Architecture Building(string name, int type, int id, int category, int grid)
+    {
+        GameObject root = new GameObject(name + "Root");
+        GameObject building = InFront(name);
+        root.transform.position = building.transform.position;
+        building.transform.SetParent(root.transform);
+        ObjectControlManager control = building.AddComponent<ObjectControlManager>();
+        control.type = type;
+        control.Id = id;
+        control.Category = category;
+        var record = new Architecture { ID = id, x = root.transform.position.x, y = root.transform.position.y, z = root.transform.position.z, Grid = grid };
+        Player.PlayerArchitecture.Add(record);
+        return record;
+    }
+
     /// <summary>The texts of the hint toasts on screen.</summary>
     public static string Hints { get { return string.Join(" ", Runner.Texts("Canvas").Where(t => t.StartsWith("Canvas/HintPanel"))); } }
 

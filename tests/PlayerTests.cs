@@ -8,7 +8,7 @@ public class PlayerTests
 
     static BotanyInteraction Tree()
     {
-        BotanyInteraction tree = Play.InFront("Tree").AddComponent<BotanyInteraction>();
+        BotanyInteraction tree = Play.InFront<BotanyInteraction>("Tree");
         tree.Id = 11;
         tree.ToilId = 1;
         tree.PlantKind = true;
@@ -81,7 +81,7 @@ public class PlayerTests
     public void FishingCastsWaitsForABiteAndReelsItIn()
     {
         Play.ToHud();
-        BuildAi pond = Play.InFront("Pond").AddComponent<BuildAi>();
+        BuildAi pond = Play.InFront<BuildAi>("Pond");
         pond.Type = 11;
         pond.Id = 7;
         Runner.Run(0.1f);
@@ -160,7 +160,7 @@ public class PlayerTests
     public void APortalTakesThePlayerToItsMap()
     {
         Play.ToHud();
-        BuildAi portal = Play.InFront("Portal").AddComponent<BuildAi>();
+        BuildAi portal = Play.InFront<BuildAi>("Portal");
         portal.Type = 6;
         portal.Id = 2;
         Runner.Run(0.1f);
