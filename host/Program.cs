@@ -11,12 +11,7 @@ public static class Program
 {
     public static void Main()
     {
-        Runner.Reset("Start");
-        GameObject data = new GameObject("DataManager");
-        data.AddComponent<DataManager>();
-        data.AddComponent<TDGADemoScript>();
-        new GameObject("UiManager").AddComponent<UiManager>();
-        Runner.Frame();
+        FirstScene();
         string line;
         while (!Runner.HasQuit && (line = Console.ReadLine()) != null)
         {
@@ -33,6 +28,20 @@ public static class Program
             }
             Runner.Frame();
         }
+    }
+
+    /// <summary>
+    /// The first scene, as Unity would load it: DataManager with TDGADemoScript beside it, and
+    /// UiManager, then the first frame.
+    /// </summary>
+    public static void FirstScene()
+    {
+        Runner.Reset("Start");
+        GameObject data = new GameObject("DataManager");
+        data.AddComponent<DataManager>();
+        data.AddComponent<TDGADemoScript>();
+        new GameObject("UiManager").AddComponent<UiManager>();
+        Runner.Frame();
     }
 
     static float Number(string s)

@@ -25,12 +25,7 @@ static class Play
     {
         Directory.CreateDirectory(save);
         if (fresh) File.Delete(SaveFile);
-        Runner.Reset("Start");
-        GameObject data = new GameObject("DataManager");
-        data.AddComponent<DataManager>();
-        data.AddComponent<TDGADemoScript>();
-        new GameObject("UiManager").AddComponent<UiManager>();
-        Runner.Frame();
+        Program.FirstScene();
     }
 
     /// <summary>Chooses the first server, enters and waits until the main scene shows its HUD.</summary>
