@@ -76,17 +76,6 @@ namespace UnityEngine
         public Transform transform { get { return collider?.transform; } }
     }
 
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction.normalized;
-        }
-    }
-
     /// <summary>Rays hit nothing (there is no scene geometry); overlaps test the colliders' bounds.</summary>
     public static class Physics
     {
@@ -103,25 +92,11 @@ namespace UnityEngine
             var nearest = new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
             return (nearest - p).sqrMagnitude <= radius * radius;
         }
-
-        public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default(RaycastHit); return false; }
-
-        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { hit = default(RaycastHit); return false; }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
-        {
-            hit = default(RaycastHit);
-            return false;
-        }
     }
 
     public class Material : Object
     {
         public Color color { get; set; } = Color.white;
-
-        public Material() { }
-
-        public Material(Material source) { color = source.color; name = source.name; }
     }
 
     public class Renderer : Component
@@ -135,21 +110,13 @@ namespace UnityEngine
             get { return shared ?? (shared = new Material { name = name }); }
             set { shared = value; }
         }
-
-        public Material sharedMaterial { get { return material; } set { material = value; } }
-
-        public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
     }
 
     public class MeshRenderer : Renderer { }
 
-    public class SkinnedMeshRenderer : Renderer { }
-
     public class LineRenderer : Renderer
     {
         readonly Dictionary<int, Vector3> points = new Dictionary<int, Vector3>();
-
-        public int positionCount { get; set; } = 2;
 
         public void SetPosition(int index, Vector3 position) { points[index] = position; }
 
@@ -159,16 +126,10 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public float intensity { get; set; } = 1f;
-
-        public Color color { get; set; } = Color.white;
     }
 
     public class Camera : Behaviour
     {
-        public float fieldOfView { get; set; } = 60f;
-
-        public float orthographicSize { get; set; } = 5f;
-
         /// <summary>The object tagged MainCamera, else a placeholder "Main Camera" with a Camera.</summary>
         public static Camera main
         {
@@ -184,21 +145,11 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object { }
-
     public class AudioSource : Behaviour
     {
         public float volume { get; set; } = 1f;
 
-        public AudioClip clip { get; set; }
-
-        public bool isPlaying { get; private set; }
-
-        public void Play() { isPlaying = true; }
-
-        public void Stop() { isPlaying = false; }
-
-        public void PlayOneShot(AudioClip clip) { }
+        public void Play() { }
     }
 
     public class Animator : Behaviour
@@ -206,19 +157,6 @@ namespace UnityEngine
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
-
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
-
-        public void SetTrigger(string name) { bools[name] = true; }
-
-        public void Play(string stateName) { }
-    }
-
-    public class Rigidbody : Component
-    {
-        public bool isKinematic { get; set; }
-
-        public Vector3 velocity { get; set; }
     }
 
     public class Sprite : Object { }
@@ -226,8 +164,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; internal set; }
-
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
     }
 
     /// <summary>

@@ -62,9 +62,9 @@ namespace UnityEngine
             Engine.DestroyDue();
         }
 
-        static PointerEventData Pointer(GameObject g, Vector2 position)
+        static PointerEventData Pointer(Vector2 position)
         {
-            return new PointerEventData(EventSystem.current) { position = position, pointerPress = g };
+            return new PointerEventData(EventSystem.current) { position = position };
         }
 
         static IEnumerable<T> Handlers<T>(GameObject g)
@@ -75,21 +75,21 @@ namespace UnityEngine
         public static void Press(string path)
         {
             GameObject g = Require(path);
-            foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(g)) h.OnPointerDown(Pointer(g, Vector2.zero));
+            foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(g)) h.OnPointerDown(Pointer(Vector2.zero));
             Engine.DestroyDue();
         }
 
         public static void Release(string path)
         {
             GameObject g = Require(path);
-            foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(g)) h.OnPointerUp(Pointer(g, Vector2.zero));
+            foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(g)) h.OnPointerUp(Pointer(Vector2.zero));
             Engine.DestroyDue();
         }
 
         public static void Drag(string path, float x, float y)
         {
             GameObject g = Require(path);
-            foreach (IDragHandler h in Handlers<IDragHandler>(g)) h.OnDrag(Pointer(g, new Vector2(x, y)));
+            foreach (IDragHandler h in Handlers<IDragHandler>(g)) h.OnDrag(Pointer(new Vector2(x, y)));
             Engine.DestroyDue();
         }
 

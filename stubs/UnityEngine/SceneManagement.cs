@@ -10,8 +10,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-
-        public bool isLoaded { get { return true; } }
     }
 
     public static class SceneManager
@@ -19,12 +17,6 @@ namespace UnityEngine.SceneManagement
         public static UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() { return new Scene { name = Engine.sceneName }; }
-
-        /// <summary>Loads at the end of the current frame, as Unity does.</summary>
-        public static void LoadScene(string sceneName)
-        {
-            Engine.loads.Add(new AsyncOperation { scene = sceneName, progress = 0.9f });
-        }
 
         /// <summary>Progress climbs to 0.9 and waits there while allowSceneActivation is false.</summary>
         public static AsyncOperation LoadSceneAsync(string sceneName)

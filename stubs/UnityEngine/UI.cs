@@ -20,10 +20,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
 
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-
-        public void RemoveAllListeners() { listeners.Clear(); }
-
         public void Invoke()
         {
             foreach (UnityAction a in listeners.ToList()) a();
@@ -35,10 +31,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke(T0 arg0)
         {
@@ -65,11 +57,6 @@ namespace UnityEngine.EventSystems
 
         public Vector2 position { get; set; }
 
-        public Vector2 delta { get; set; }
-
-        public Vector2 pressPosition { get; set; }
-
-        public GameObject pointerPress { get; set; }
     }
 
     public interface IEventSystemHandler { }
@@ -78,17 +65,7 @@ namespace UnityEngine.EventSystems
 
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 }
 
 namespace UnityEngine.UI
@@ -98,15 +75,11 @@ namespace UnityEngine.UI
         public Color color { get; set; } = Color.white;
 
         public Material material { get; set; }
-
-        public bool raycastTarget { get; set; } = true;
     }
 
     public class Text : Graphic
     {
         public string text { get; set; } = "";
-
-        public int fontSize { get; set; } = 14;
     }
 
     public class Image : Graphic
@@ -138,8 +111,6 @@ namespace UnityEngine.UI
 
         public float maxValue { get; set; } = 1f;
 
-        public bool wholeNumbers { get; set; }
-
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
         /// <summary>Kept within min and max; a change raises onValueChanged, as in Unity.</summary>
@@ -148,7 +119,7 @@ namespace UnityEngine.UI
             get { return current; }
             set
             {
-                float v = Mathf.Clamp(wholeNumbers ? Mathf.RoundToInt(value) : value, minValue, maxValue);
+                float v = Mathf.Clamp(value, minValue, maxValue);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
@@ -158,13 +129,9 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public class OnChangeEvent : UnityEvent<string> { }
-
         public class SubmitEvent : UnityEvent<string> { }
 
         string current = "";
-
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
 
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 
@@ -173,9 +140,7 @@ namespace UnityEngine.UI
             get { return current; }
             set
             {
-                if (value == current) return;
                 current = value ?? "";
-                onValueChanged.Invoke(current);
             }
         }
     }
