@@ -76,8 +76,8 @@ public class BuildPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// 选择建筑: its prefab (Obj/Build/id) goes three steps in front of the player, not yet
-    /// placed, with its footprint, as the object being placed and edited.
+    /// 选择建筑: its prefab goes three steps in front of the player, not yet placed, as the object
+    /// being placed and edited.
     /// </summary>
     public void Choose(Item item)
     {
@@ -85,12 +85,25 @@ public class BuildPanelCtrl : MonoBehaviour
         {
             return;
         }
+        Transform player = UiManager._Instance.player.transform;
+        Vector3 at = player.position + player.forward * 3;
+        GameObject obj = Build(item, new Vector3(Mathf.RoundToInt(at.x), 0, Mathf.RoundToInt(at.z)), Vector3.zero);
+        obj.GetComponent<ObjectControlManager>().BuilInt = 1;
+        UiManager._Instance.AtPresentObj = obj;
+        Select(obj, false);
+    }
+
+    /// <summary>
+    /// 建筑: the building's prefab (Obj/Build/id) at the place and turn given, placed and not
+    /// selected, with its ids, type, category, grid and footprint. Gives its Obj.
+    /// </summary>
+    public static GameObject Build(Item item, Vector3 at, Vector3 rot)
+    {
         Structure structure = DataManager._Instance.structure.Find(s => s.Id == item.ObjectId) ?? new Structure();
         GameObject root = Instantiate(Resources.Load("Obj/Build/" + item.ObjectId) as GameObject);
         root.name = "Build" + item.ObjectId;
-        Transform player = UiManager._Instance.player.transform;
-        Vector3 at = player.position + player.forward * 3;
-        root.transform.position = new Vector3(Mathf.RoundToInt(at.x), 0, Mathf.RoundToInt(at.z));
+        root.transform.position = at;
+        root.transform.eulerAngles = rot;
         GameObject obj = root.transform.Find("Obj").gameObject;
         obj.GetComponent<BoxCollider>();
         ObjectControlManager control = obj.GetComponent<ObjectControlManager>();
@@ -100,15 +113,14 @@ public class BuildPanelCtrl : MonoBehaviour
         control.type = structure.Type;
         control.Category = structure.Category;
         control.Grid = structure.Grid;
-        control.BuilInt = 1;
-        control.BuilPos = root.transform.position;
+        control.BuilPos = at;
         control.go = obj;
         control.Building = obj.transform.Find("Building").gameObject;
+        control.Building.GetComponent<MeshRenderer>().enabled = false;
         control.BuildingSize = obj.transform.Find("BuildingSize").gameObject;
         control.BuildingSize.GetComponent<BoxCollider>().isTrigger = true;
         control.BuildingSize.GetComponent<BuildingSize>().ObjectControl = obj;
-        UiManager._Instance.AtPresentObj = obj;
-        Select(obj, false);
+        return obj;
     }
 
     /// <summary>

@@ -157,6 +157,14 @@ public class UiManager : MonoBehaviour
         Camera.main.GetComponent<ScaleAndMove>();
         InitMainPanel();
         Tools.PetJudge();
+        // 家园: the player's buildings stand again where they were placed.
+        if (playerdata.MapId == 100)
+        {
+            foreach (Architecture built in playerdata.PlayerArchitecture)
+            {
+                BuildPanelCtrl.Build(DataManager._Instance.item.Find(i => i.ObjectId == built.ID), new Vector3(built.x, built.y, built.z), new Vector3(built.Rotx, built.Roty, built.Rotz));
+            }
+        }
     }
 
     /// <summary>

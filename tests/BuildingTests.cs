@@ -86,6 +86,19 @@ public class BuildingTests
     }
 
     [Fact]
+    public void APlacedBoxStandsAgainWithItsItemsAfterARestart()
+    {
+        Play.ToHud();
+        PlaceBox().prop.Add(new AcctonProp { Id = 1, Num = 1, Quantity = 3 });
+        Tools.UpdateAccount(DataManager._Instance.Curret);
+        Play.ToHud(fresh: false);
+        UiManager._Instance.player.transform.position = new Vector3(40, 0, 41.5f);
+        Runner.Run(0.1f);
+        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Assert.Equal("3", Play.Text("Canvas/BoxPanel/Bg/Scroll View/Viewport/Content/Grid0/PackPanelItem(Clone)/Quantity"));
+    }
+
+    [Fact]
     public void ResearchShowsTheBuildingAndSupplyTabs()
     {
         Play.ToHud();
