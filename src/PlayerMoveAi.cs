@@ -72,7 +72,8 @@ public class PlayerMoveAi : MonoBehaviour
                 best = c.gameObject;
             }
         }
-        if (best == go)
+        // A destroyed object equals null under ==, so it must be let go of here.
+        if (ReferenceEquals(best, go))
         {
             return;
         }

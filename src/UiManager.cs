@@ -253,10 +253,13 @@ public class UiManager : MonoBehaviour
 
     public void InitAccoutDesPanel()
     {
-        if (Show(AccoutDesPanelManager)) return;
-        AccoutDesPanelManager = Panel("AccoutDesPanel").AddComponent<AccoutDesPanelManager>();
-        AccoutDesPanel = AccoutDesPanelManager.gameObject;
-        AccoutDesPanelManager.Init();
+        if (!Show(AccoutDesPanelManager))
+        {
+            AccoutDesPanelManager = Panel("AccoutDesPanel").AddComponent<AccoutDesPanelManager>();
+            AccoutDesPanel = AccoutDesPanelManager.gameObject;
+            AccoutDesPanelManager.Init();
+        }
+        AccoutDesPanelManager.AccoutDesPanelctrl.Refresh();
     }
 
     public void InitSciencePanel()

@@ -32,6 +32,10 @@ public class CharacterTests
         Assert.Equal("旅人", Play.Text("Canvas/AccoutDesPanel/Bg/Title"));
         Assert.Equal("等级 1", Play.Text("Canvas/AccoutDesPanel/Bg/Lv"));
         Assert.Equal("木剑", Play.Text("Canvas/AccoutDesPanel/Bg/Weapon"));
+        Play.Tap("Canvas/AccoutDesPanel/Bg/BackBtn");
+        Play.Archive.LV = 2;
+        Play.Tap(Play.Hud + "PlayerBtn");
+        Assert.Equal("等级 2", Play.Text("Canvas/AccoutDesPanel/Bg/Lv"));
     }
 
     [Fact]

@@ -96,6 +96,7 @@ public class MakingTests
         Assert.Null(Runner.Find("Canvas/NpcRequirePanel"));
         Runner.Run(10.5f);
         Assert.True(guest == null);
+        Assert.Equal(0, Play.Main.Opt);
     }
 
     [Fact]
