@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// 界面总管. Kept across scenes: it fills the tables, loads the account, shows the login screen,
@@ -24,6 +25,8 @@ public class UiManager : MonoBehaviour
     public GameObject AtPresentObj;//正在放置的建筑
     public GameObject ReadPanel;//打开的阅读面板
     public GameObject AccoutDesPanel;//打开的账户面板
+    public GameObject WMapPanel;//世界地图
+    public GameObject TaskPanel;//任务板
 
     public bool isBuild;//建造模式
     public bool BoxOpen;
@@ -240,7 +243,7 @@ public class UiManager : MonoBehaviour
     /// </summary>
     public void InitWMapPanel()
     {
-        Panel("WMapPanel");
+        WMapPanel = Plain(WMapPanel, "WMapPanel");
     }
 
     /// <summary>
@@ -248,7 +251,23 @@ public class UiManager : MonoBehaviour
     /// </summary>
     public void InitTaskPanel()
     {
-        Panel("TaskPanel");
+        TaskPanel = Plain(TaskPanel, "TaskPanel");
+    }
+
+    /// <summary>
+    /// A panel without a script of its own, shown again while it lives; its Bg/BackBtn closes it.
+    /// </summary>
+    private GameObject Plain(GameObject panel, string name)
+    {
+        if (panel != null)
+        {
+            panel.SetActive(true);
+            panel.transform.SetAsLastSibling();
+            return panel;
+        }
+        GameObject opened = Panel(name);
+        opened.transform.Find("Bg/BackBtn").GetComponent<Button>().onClick.AddListener(() => opened.SetActive(false));
+        return opened;
     }
 
     public void InitAccoutDesPanel()
