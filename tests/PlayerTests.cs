@@ -31,6 +31,21 @@ public class PlayerTests
     }
 
     [Fact]
+    public void TheSpunViewFollowsThePlayerUntilRenewed()
+    {
+        Play.ToHud();
+        Transform camera = Camera.main.transform;
+        Play.Tap(Play.Hud + "SpinBtn");
+        Assert.True(camera.position == new Vector3(53.863f, 30, 25.583f));
+        Runner.Drag(Play.Hud + "Joystick", 1, 0);
+        Runner.Run(0.5f);
+        Runner.Release(Play.Hud + "Joystick");
+        Assert.True(camera.position - UiManager._Instance.player.transform.position == new Vector3(13.863f, 30, -14.417f));
+        Play.Tap(Play.Hud + "RenewBtn");
+        Assert.True(camera.position - UiManager._Instance.player.transform.position == new Vector3(13.863f, 30, 13.863f));
+    }
+
+    [Fact]
     public void FacingATreeLetsTheToolGatherUntilItFalls()
     {
         Play.ToHud();
