@@ -148,8 +148,10 @@ public class UiManager : MonoBehaviour
         player.GetComponent<PlayerMoveAi>().Laser = player.GetComponent<LineRenderer>();
         player.GetComponent<PlayerMoveAi>().Laser.enabled = false;
         Directionallight = GameObject.Find("Directional Light");
-        Directionallight.GetComponent<Light>().intensity = 1.6f;
-        Directionallight.GetComponent<LightMove>();
+        // 亮度 as the Set panel chose it: dark, full, or breathing between.
+        Directionallight.GetComponent<Light>().intensity = Light <= 0.3f ? 0 : 1.6f;
+        Directionallight.GetComponent<LightMove>().iskai = Light > 0.3f && Light < 0.7f;
+        Directionallight.GetComponent<LightMove>().Init();
         DataManager._Instance.sun = GameObject.Find("Sun");
         // DorN 1 runs the day: the sun moves and the player's lamp follows it.
         DataManager._Instance.sun.GetComponent<sunMove>().enabled = a.DorN == 1;

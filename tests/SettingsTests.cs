@@ -88,6 +88,7 @@ public class SettingsTests
         Assert.Contains("\"Music\":0.3", File.ReadAllText(Play.SaveFile));
         Play.ToHud(fresh: false);
         Assert.Equal(0.3f, UiManager._Instance.Music);
+        Assert.Equal(0f, UiManager._Instance.Directionallight.GetComponent<Light>().intensity);
         Play.Tap(Play.Hud + "SetBtn");
         Assert.Equal(0.3f, Runner.Find(Set + "MusicSlider").GetComponent<Slider>().value);
         Assert.Equal(0.8f, Runner.Find(Set + "SoundSlider").GetComponent<Slider>().value);
