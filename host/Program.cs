@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Does Unity's part: lays out the first scene (DataManager with TDGADemoScript, and UiManager),
 /// runs the player loop, and turns the commands typed on standard input into input, one a line,
-/// running one frame after each.
+/// running one frame after each; the end of the input quits as `quit` does.
 /// </summary>
 public static class Program
 {
@@ -27,6 +27,11 @@ public static class Program
                 Console.WriteLine("error: " + e.Message);
             }
             Runner.Frame();
+        }
+        // The input has ended: the game quits as on quit.
+        if (!Runner.HasQuit)
+        {
+            Command("quit");
         }
     }
 
