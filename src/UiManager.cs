@@ -185,7 +185,7 @@ public class UiManager : MonoBehaviour
     /// <summary>
     /// Shows the panel again when its manager still lives; false when it must be created.
     /// </summary>
-    private bool Show(MonoBehaviour manager)
+    private bool Show(Component manager)
     {
         if (manager == null)
         {
@@ -261,10 +261,8 @@ public class UiManager : MonoBehaviour
     /// </summary>
     private GameObject Plain(GameObject panel, string name)
     {
-        if (panel != null)
+        if (panel != null && Show(panel.transform))
         {
-            panel.SetActive(true);
-            panel.transform.SetAsLastSibling();
             return panel;
         }
         GameObject opened = Panel(name);
