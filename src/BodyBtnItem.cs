@@ -150,11 +150,10 @@ public class BodyBtnItem : MonoBehaviour
                 //添加到数据中
                 Architecture Architectursx = new Architecture();
                 Architectursx.ID = UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().Id;
-                // New records store world position while moves store localPosition; the two only
-                // agree when the parent's container sits at the origin with no rotation or scale.
-                Architectursx.x = UiManager._Instance.OptForObject.transform.parent.transform.position.x;
-                Architectursx.y = UiManager._Instance.OptForObject.transform.parent.transform.position.y;
-                Architectursx.z = UiManager._Instance.OptForObject.transform.parent.transform.position.z;
+                // New records store localPosition, as moves do.
+                Architectursx.x = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.x;
+                Architectursx.y = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.y;
+                Architectursx.z = UiManager._Instance.OptForObject.transform.parent.transform.localPosition.z;
 
                 UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.x = Architectursx.x;
                 UiManager._Instance.OptForObject.GetComponent<ObjectControlManager>().BuilPos.y = Architectursx.y;

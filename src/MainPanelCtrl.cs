@@ -139,8 +139,8 @@ public class MainPanelCtrl : MonoBehaviour
             // 下坐骑
             Ride();
         }
-        Camera.main.GetComponent<ScaleAndMove>().istrue = true;
         BtnTrue();
+        Camera.main.GetComponent<ScaleAndMove>().istrue = true;
         this.Back();
         UiManager._Instance.isBuild = true;
         UiManager._Instance.InitBuildPanel();
