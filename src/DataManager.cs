@@ -254,8 +254,8 @@ public class DataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds one letter by level, stepping the random id away from ids already held; no order slot
-    /// is set.
+    /// Adds one letter by level, stepping the random id away from ids already held, or none when
+    /// every id of the range is held; no order slot is set.
     /// </summary>
     public void SendEmailB()//送信
     {
@@ -293,6 +293,7 @@ public class DataManager : MonoBehaviour
             int p = 0;//控制变量
             bool f = false;//信件是否重复标志
             int l = 0;//出界数据
+            int n = 0;//已重复次数
             for (int index = 0; index < _Instance.letter.Count; index++)//对信表查询
             {
                 if (UiManager._Instance.playerdata.AcctonArchive[0].LV >= _Instance.letter[index].MinLv && UiManager._Instance.playerdata.AcctonArchive[0].LV <= _Instance.letter[index].MaxLv)
@@ -300,8 +301,8 @@ public class DataManager : MonoBehaviour
                     System.DateTime time = System.DateTime.Now;
                    UnityEngine.Random.InitState((int)time.Ticks);
                     int a = UnityEngine.Random.Range(_Instance.letter[index].MinLe, _Instance.letter[index].MaxLe);//获取随机id
-                    // This loop only ends once an unused id is found, so a range with every id
-                    // already held never returns.
+                    // This loop ends once an unused id is found, or with no letter once the
+                    // clashes have walked the range up and down, every id of it being held.
                     while (p == 0)
                     {
                         for (int t = 0; t < UiManager._Instance.playerdata.maildata.Count; t++)//判断是否有重复的信
@@ -316,6 +317,10 @@ public class DataManager : MonoBehaviour
                         {
                             f = false;
                             p = 0;
+                            if (++n > 2 * (_Instance.letter[index].MaxLe - _Instance.letter[index].MinLe))
+                            {
+                                return;
+                            }
                             // At the lower bound the search turns upward, at the upper bound
                             // downward, and otherwise keeps its last direction.
                             if (a == _Instance.letter[index].MinLe)//出界先变大一次
