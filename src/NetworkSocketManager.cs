@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -20,10 +21,10 @@ public class NetworkSocketManager : MonoBehaviour
     /// </summary>
     public List<byte> Cache = new List<byte>();//缓存   接收服务端发的不完整的数据   包头包尾,队列消息类型箱子,消息类型	
     /// <summary>
-    /// Filled by the receive thread and emptied on the main thread in FixedUpdate, with no lock
-    /// between them.
+    /// Filled by the receive thread and emptied on the main thread in FixedUpdate, so it is a
+    /// thread-safe queue.
     /// </summary>
-    public Queue<ReNetModel> reNetlist = new Queue<ReNetModel>();
+    public ConcurrentQueue<ReNetModel> reNetlist = new ConcurrentQueue<ReNetModel>();
     public Thread Clientthread;
     public void Init()
     {
@@ -37,8 +38,8 @@ public class NetworkSocketManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Decodes at most one packet per call, so a read holding two packets leaves the second cached
-    /// until the next read.
+    /// Decodes every whole packet in the cache, one after another, so a read holding two packets
+    /// queues both.
     /// </summary>
     public void StartReceive()
     {
@@ -51,6 +52,7 @@ public class NetworkSocketManager : MonoBehaviour
         // The payload d is a JSON string, so it is deserialized a second time to get the message.
         ReEnNetModel enNetModle = JsonConvert.DeserializeObject<ReEnNetModel>(Encoding.UTF8.GetString(CelSpacket, 0, CelSpacket.Length));
         reNetlist.Enqueue(JsonConvert.DeserializeObject<ReNetModel>(enNetModle.d));
+        StartReceive();
     }
 
     /// <summary>
@@ -58,8 +60,8 @@ public class NetworkSocketManager : MonoBehaviour
     /// </summary>
     public void ClientServer()
     {
-        // Any exception is swallowed and the loop retries, so only a zero-length read ends the
-        // thread.
+        // A lost or closed connection ends the thread, as a zero-length read does; any other
+        // exception (a malformed packet) is swallowed and the loop reads on.
         while (true)
         {
             try
@@ -76,6 +78,10 @@ public class NetworkSocketManager : MonoBehaviour
                 Cache.AddRange(bytes.Take(length));//缓存进缓存区
                 StartReceive();
             }
+            catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+            {
+                break;
+            }
             catch
             {
             }
@@ -88,9 +94,9 @@ public class NetworkSocketManager : MonoBehaviour
         Debug.Log("NSM1");
         // Handles only one queued message per physics step, so a burst is worked off across later
         // steps.
-        if (reNetlist.Count > 0)
+        if (reNetlist.TryDequeue(out ReNetModel reNetModel))
         {
-            GetMessage(reNetlist.Dequeue());
+            GetMessage(reNetModel);
         }
     }
 
@@ -174,9 +180,9 @@ public class NetworkSocketManager : MonoBehaviour
         }
         catch (SocketException e)
         {
-            // Native error 5 is treated as still connected, so only other socket errors count as a
-            // lost connection.
-            if (e.NativeErrorCode.Equals(5))
+            // Native error 10035 (would block) is treated as still connected, so only other socket
+            // errors count as a lost connection.
+            if (e.NativeErrorCode.Equals(10035))
             {
                 result = true;
             }
@@ -194,7 +200,7 @@ public class NetworkSocketManager : MonoBehaviour
         return result;
     }
 
-    public IEnumerable Anew()
+    public IEnumerator Anew()
     {
         clientsocket.Close();
         Clientthread.Interrupt();

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The server link that the start joins: a round trip, split packets, and closing on quit.</summary>
+/// <summary>The server link that the start joins: a round trip, split and joined packets, and closing on quit.</summary>
 public class NetworkTests
 {
     static NetworkSocketManager Connected()
@@ -45,7 +45,7 @@ public class NetworkTests
     }
 
     [Fact]
-    public void APacketArrivingInTwoReadsIsDecodedOnceWhole()
+    public void APacketIsDecodedOnceWholeAndTwoInOneReadAreBothQueued()
     {
         Play.Start();
         NetworkSocketManager network = new GameObject("Net").AddComponent<NetworkSocketManager>();
@@ -57,6 +57,10 @@ public class NetworkTests
         network.Cache.AddRange(frame.Skip(10));
         network.StartReceive();
         Assert.Equal(1001, network.reNetlist.Single().c);
+        Assert.Empty(network.Cache);
+        network.Cache.AddRange(frame.Concat(frame));
+        network.StartReceive();
+        Assert.Equal(3, network.reNetlist.Count);
         Assert.Empty(network.Cache);
     }
 
