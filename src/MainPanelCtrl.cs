@@ -1742,7 +1742,8 @@ public class MainPanelCtrl : MonoBehaviour
             if (DataManager._Instance.guide[j].Id == UiManager._Instance.playerdata.AcctonArchive[0].GuideId)
             {
                 // For these step ids an arrow prefab is created as a child of the player each time
-                // this method runs. The fixed name lets other code find the arrow by name.
+                // this method runs, in place of the one before. The fixed name lets other code
+                // find the arrow by name.
                 if (UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 5 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 4 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 21 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 22
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 25 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 44 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 6
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 9 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 13 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 16
@@ -1755,6 +1756,14 @@ public class MainPanelCtrl : MonoBehaviour
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 80 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 92 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 93 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 114
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 131 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 140 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 142 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 192 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 195)
                 {
+                    // The arrows of earlier refreshes give way, so one arrow stands for the step.
+                    for (int i = 0; i < UiManager._Instance.player.transform.childCount; i++)
+                    {
+                        if (UiManager._Instance.player.transform.GetChild(i).name == "jiantou")
+                        {
+                            GameObject.Destroy(UiManager._Instance.player.transform.GetChild(i).gameObject);
+                        }
+                    }
                     // The instance is parented to the player, so it moves with the player and is
                     // destroyed with the player.
                     GameObject obj = UnityEngine.GameObject.Instantiate(Resources.Load("Obj/Scenery/jiantou"), UiManager._Instance.player.gameObject.transform) as UnityEngine.GameObject;

@@ -22,7 +22,8 @@ public class PlayerJT : MonoBehaviour
     /// The outer chain tests the step and the inner chain tests MapId. Every test is a plain
     /// equality, so the first match is the only match and the order of branches does not change the
     /// result. A step that is not listed reaches the final else and destroys the arrow. A MapId
-    /// that is not listed under a step leaves P unassigned and does not destroy the arrow.
+    /// that is not listed under a step, or whose branch is empty, leaves P unassigned, and the
+    /// arrow is destroyed at the end.
     /// </summary>
     void Start()
     {
@@ -1547,6 +1548,11 @@ public class PlayerJT : MonoBehaviour
             }
         }
         else
+        {
+            Destroy(gameObject);
+        }
+        // No target on this map for the step: the arrow would point at the world origin.
+        if (P == Vector3.zero)
         {
             Destroy(gameObject);
         }

@@ -92,6 +92,20 @@ public class NpcTests
     }
 
     [Fact]
+    public void OnAMapWithNoTargetForTheGuideStepTheArrowGoes()
+    {
+        Play.ToHud();
+        Play.Archive.GuideId = 4;
+        Fixture("Station", 22, 1, 19);
+        Runner.Run(0.1f);
+        Play.Tap(Tool);
+        Play.Tap("Canvas/MetroPanel/Bg/Scroll View/Viewport/BtnContent/MetroD3");
+        Runner.Run(3f);
+        Assert.Equal("Map101", Play.Scene);
+        Assert.Null(Runner.Find("Player/jiantou"));
+    }
+
+    [Fact]
     public void ALetterArrivesAfterLetterGoAndShowsInTheMailbox()
     {
         Play.ToHud();
