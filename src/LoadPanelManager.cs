@@ -52,8 +52,8 @@ public class LoadPanelManager : MonoBehaviour
         {
             text = currentProgress;
         }
-        // Shows the percentage minus one: 0.5 reads "49%" and full reads "99%".
-        currentSlider.text=(text*100-1).ToString("f0") +"%";
+        // Shows the percentage: 0.5 reads "50%" and full reads "100%".
+        currentSlider.text=(text*100).ToString("f0") +"%";
     }
     public IEnumerator LoadScene(string name)//加载场景动态进度条
     {
