@@ -53,13 +53,13 @@ public class BoxPanelCtrl : MonoBehaviour
 
         for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
         {
-            // The box is found by building id together with the exact world position of the parent
+            // The box is found by building id together with the exact local position of the parent
             // of the player's current tile, so two buildings with the same id at different places
             // keep separate storage. The position check uses exact float equality.
             if (UiManager._Instance.playerdata.PlayerArchitecture[i].ID == str &&
-                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x 
-                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y 
-               && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x 
+                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y 
+               && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
             {
                 for (int j = 0; j < UiManager._Instance.playerdata.PlayerArchitecture[i].prop.Count; j++)
                 {
@@ -130,9 +130,9 @@ public class BoxPanelCtrl : MonoBehaviour
         for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
         {
             if (UiManager._Instance.playerdata.PlayerArchitecture[i].ID == str &&
-                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
-                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
-                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
+                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
+                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
             {
                 // NowBoxNum is the count that ExpurgatePlayer loops over. It has to match the
                 // number of grid children created here, or the loop reads past them.
@@ -212,9 +212,9 @@ public class BoxPanelCtrl : MonoBehaviour
             for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
             {
                 if (UiManager._Instance.playerdata.PlayerArchitecture[i].ID == str &&
-                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
-                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
-                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
+                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
+                && UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
                 {
                     for (int j = 0; j < UiManager._Instance.playerdata.PlayerArchitecture[i].prop.Count; j++)
                     {
@@ -273,9 +273,9 @@ public class BoxPanelCtrl : MonoBehaviour
         for (int i = 0; i < UiManager._Instance.playerdata.PlayerArchitecture.Count; i++)
         {
             if (UiManager._Instance.playerdata.PlayerArchitecture[i].ID == str &&
-UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
-&& UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
-&& UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x
+&& UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y
+&& UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
             {
                 //合并堆叠
                 int a = 0;

@@ -102,7 +102,7 @@ public class BuildPanelCtrl : MonoBehaviour
         Structure structure = DataManager._Instance.structure.Find(s => s.Id == item.ObjectId) ?? new Structure();
         GameObject root = Instantiate(Resources.Load("Obj/Build/" + item.ObjectId) as GameObject);
         root.name = "Build" + item.ObjectId;
-        root.transform.position = at;
+        root.transform.localPosition = at;
         root.transform.eulerAngles = rot;
         GameObject obj = root.transform.Find("Obj").gameObject;
         obj.GetComponent<BoxCollider>();

@@ -1386,7 +1386,7 @@ public class MainPanelCtrl : MonoBehaviour
             if (UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.GetComponent<ObjectControlManager>().Id == UiManager._Instance.playerdata.PlayerArchitecture[i].ID)
             {
                 GameObject temp = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go;
-                if (temp.transform.parent.position.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x && temp.transform.parent.position.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y && temp.transform.parent.position.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
+                if (temp.transform.parent.localPosition.x == UiManager._Instance.playerdata.PlayerArchitecture[i].x && temp.transform.parent.localPosition.y == UiManager._Instance.playerdata.PlayerArchitecture[i].y && temp.transform.parent.localPosition.z == UiManager._Instance.playerdata.PlayerArchitecture[i].z)
                 {
                     // isManufacture 0 opens the recipe choice.
                     if (UiManager._Instance.playerdata.PlayerArchitecture[i].isManufacture == 0)

@@ -31,7 +31,7 @@ public class MakePanelCtrl : MonoBehaviour
     private static Architecture Record()
     {
         GameObject go = UiManager._Instance.player.GetComponent<PlayerMoveAi>().go;
-        return Tools.PlayerBuilding(go.GetComponent<ObjectControlManager>().Id, go.transform.parent.position);
+        return Tools.PlayerBuilding(go.GetComponent<ObjectControlManager>().Id, go.transform.parent.localPosition);
     }
 
     private static Book Recipe(int id)

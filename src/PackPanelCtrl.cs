@@ -163,7 +163,7 @@ public class PackPanelCtrl : MonoBehaviour
     /// </summary>
     private Architecture Box()
     {
-        return Tools.PlayerBuilding(UiManager._Instance.BoxPanelManager.BoxPanelctrl.str, UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.position);
+        return Tools.PlayerBuilding(UiManager._Instance.BoxPanelManager.BoxPanelctrl.str, UiManager._Instance.player.GetComponent<PlayerMoveAi>().go.transform.parent.localPosition);
     }
 
     //格子清空
