@@ -138,6 +138,19 @@ public class NpcTests
     }
 
     [Fact]
+    public void SendEmailBTakesTheFreeIdAndAddsNoneWhenEveryIdIsHeld()
+    {
+        Play.ToHud();
+        for (int id = 3001; id <= 3003; id++) Play.Player.maildata.Add(new MailData { Id = id });
+        DataManager._Instance.SendEmailB();
+        Assert.Equal(3004, Play.Player.maildata.Last().Id);
+        var send = new System.Threading.Thread(DataManager._Instance.SendEmailB) { IsBackground = true };
+        send.Start();
+        Assert.True(send.Join(5000));
+        Assert.Equal(4, Play.Player.maildata.Count);
+    }
+
+    [Fact]
     public void SettingSailGivesTheShipWhichSinksTheAimedEnemy()
     {
         Play.ToHud();
