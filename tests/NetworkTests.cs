@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The server link that the start joins: a round trip, split and joined packets, and closing on quit.</summary>
+/// <summary>The server link that the start joins: a round trip, split and joined packets, a lost socket and reconnecting, and closing on quit.</summary>
 public class NetworkTests
 {
     static NetworkSocketManager Connected()
@@ -62,6 +62,17 @@ public class NetworkTests
         network.StartReceive();
         Assert.Equal(3, network.reNetlist.Count);
         Assert.Empty(network.Cache);
+    }
+
+    [Fact]
+    public void ALostSocketEndsTheReceiveThreadAndAnewConnectsAgain()
+    {
+        NetworkSocketManager network = Connected();
+        NetworkSocketManager.clientsocket.Close();
+        Assert.True(network.Clientthread.Join(2000));
+        network.StartCoroutine(network.Anew());
+        Assert.True(NetworkSocketManager.clientsocket.Connected);
+        Assert.True(network.Clientthread.IsAlive);
     }
 
     [Fact]
