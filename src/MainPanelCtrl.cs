@@ -1757,13 +1757,7 @@ public class MainPanelCtrl : MonoBehaviour
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 131 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 140 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 142 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 192 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 195)
                 {
                     // The arrows of earlier refreshes give way, so one arrow stands for the step.
-                    for (int i = 0; i < UiManager._Instance.player.transform.childCount; i++)
-                    {
-                        if (UiManager._Instance.player.transform.GetChild(i).name == "jiantou")
-                        {
-                            GameObject.Destroy(UiManager._Instance.player.transform.GetChild(i).gameObject);
-                        }
-                    }
+                    DestroyArrows();
                     // The instance is parented to the player, so it moves with the player and is
                     // destroyed with the player.
                     GameObject obj = UnityEngine.GameObject.Instantiate(Resources.Load("Obj/Scenery/jiantou"), UiManager._Instance.player.gameObject.transform) as UnityEngine.GameObject;
@@ -2239,6 +2233,20 @@ public class MainPanelCtrl : MonoBehaviour
     }
 
     /// <summary>
+    /// Destroys the guide arrows (jiantou) under the player, before a redraw adds the new one.
+    /// </summary>
+    private void DestroyArrows()
+    {
+        for (int i = 0; i < UiManager._Instance.player.transform.childCount; i++)
+        {
+            if (UiManager._Instance.player.transform.GetChild(i).name == "jiantou")
+            {
+                GameObject.Destroy(UiManager._Instance.player.transform.GetChild(i).gameObject);
+            }
+        }
+    }
+
+    /// <summary>
     /// Same checks and display as MDiaryR. It is the redraw path used by DiaryRr after an advance,
     /// so NextDiary calls in here nest through the Lxcc guard.
     /// </summary>
@@ -2261,6 +2269,7 @@ public class MainPanelCtrl : MonoBehaviour
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 80 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 92 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 93 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 114
                      || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 131 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 140 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 142 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 192 || UiManager._Instance.playerdata.AcctonArchive[0].GuideId == 195)
                 {
+                    DestroyArrows();
                     GameObject obj = UnityEngine.GameObject.Instantiate(Resources.Load("Obj/Scenery/jiantou"), UiManager._Instance.player.gameObject.transform) as UnityEngine.GameObject;
                     obj.transform.name = "jiantou";
                     obj.AddComponent<PlayerJT>();
