@@ -15,7 +15,7 @@ public class BagTests
         Architecture record = Play.Building("Box", 4, 30, 0, 4);
         record.prop = items.ToList();
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Runner.Run(0.1f);
         return record;
     }
@@ -30,7 +30,7 @@ public class BagTests
         tree.ToilId = 1;
         tree.PlantKind = true;
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Assert.Equal("背包满了", Play.Text(Play.Hud + "Jg"));
         Assert.Contains("背包满了", Play.Hints);
         Assert.Equal(3, tree.TimesNumber);

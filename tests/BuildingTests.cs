@@ -94,7 +94,7 @@ public class BuildingTests
         Play.ToHud(fresh: false);
         UiManager._Instance.player.transform.position = new Vector3(40, 0, 41.5f);
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Assert.Equal("3", Play.Text("Canvas/BoxPanel/Bg/Scroll View/Viewport/Content/Grid0/PackPanelItem(Clone)/Quantity"));
     }
 
@@ -148,7 +148,7 @@ public class BuildingTests
         bridge.Type = 12;
         bridge.ReBuildId = 1;
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Assert.Equal("石桥", Play.Text("Canvas/ReBuildPanel/Bg/Title"));
         Play.Tap("Canvas/ReBuildPanel/Bg/BackBtn");
         Assert.Null(Runner.Find("Canvas/ReBuildPanel"));

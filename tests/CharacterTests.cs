@@ -71,7 +71,7 @@ public class CharacterTests
         SleepTree tree = bed.gameObject.AddComponent<SleepTree>();
         Play.Archive.PlayerPower = 91;
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Play.Tap("Canvas/SleepPanel/SleepBtn");
         Assert.True(tree.isSleep);
         Assert.Null(Runner.Find("Canvas/MainPanel"));
@@ -99,7 +99,7 @@ public class CharacterTests
         tree.ToilId = 2;
         tree.PlantKind = true;
         Runner.Run(0.1f);
-        Play.Tap(Play.Hud + "MailBtn/Tool");
+        Play.Tap(Play.Tool);
         Assert.Contains("指引完成", Play.Hints);
         Assert.Equal(4, Play.Archive.GuideId);
         Runner.Run(0.6f);

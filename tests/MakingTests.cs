@@ -6,7 +6,6 @@ using Xunit;
 /// <summary>The workshop, the trader, the inn guest's order and the capsule machine.</summary>
 public class MakingTests
 {
-    const string Tool = Play.Hud + "MailBtn/Tool";
     const string Make = "Canvas/MakePanel/Bg/";
 
     /// <summary>A placed workshop (building 2, making recipes of type 2) in front of the player.</summary>
@@ -15,7 +14,7 @@ public class MakingTests
         Architecture record = Play.Building("Workshop", 7, 2, 2, 0);
         Play.Player.AcctonBook.Single(b => b.Id == 100).state = 2;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Play.Tap(Make + "DesObj/Scroll View/Viewport/Content/Grid(Clone)/MakeItem100");
         return record;
     }
@@ -36,7 +35,7 @@ public class MakingTests
         Assert.Contains("\"isManufacture\":1", System.IO.File.ReadAllText(Play.SaveFile));
         Play.Tap(Make + "BackBtn");
         record.MakingTime = new TimeSpan(DateTime.UtcNow.Ticks).TotalSeconds - 1;
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Equal(2, Tools.NowPropNum(4));
         Assert.Equal(0, record.isManufacture);
     }
@@ -61,7 +60,7 @@ public class MakingTests
         trader.Type = 10;
         trader.Id = 8;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         const string Deals = "Canvas/PedlarPanel/Bg/Scroll View/Viewport/Content/";
         Assert.Equal("购买", Play.Text(Deals + "PedlarItem1/Button/Text"));
         Play.Tap(Deals + "PedlarItem1/Button");
@@ -84,7 +83,7 @@ public class MakingTests
         guest.gameObject.AddComponent<Animator>();
         guest.shopid = 1;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Play.Tap("Canvas/NpcRequirePanel/Bg/ServingBtn");
         Assert.Contains("没有客人要的菜", Play.Hints);
         Assert.True(guest.isGoods);
@@ -106,7 +105,7 @@ public class MakingTests
         BuildAi machine = Play.InFront<BuildAi>("Capsule");
         machine.Type = 20;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Play.Tap("Canvas/NiuPanel/Bg/NiuBtn");
         Assert.Equal(7, Play.Archive.Crystal);
         Assert.Equal(1, Play.Player.AcctonProp.Sum(p => p.Quantity));

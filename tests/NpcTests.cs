@@ -6,7 +6,6 @@ using Xunit;
 /// <summary>The NPC and building panels PlayerGo opens, the animals, the mail and sailing.</summary>
 public class NpcTests
 {
-    const string Tool = Play.Hud + "MailBtn/Tool";
 
     static BuildAi Fixture(string name, int type, int id, int category = 0)
     {
@@ -30,7 +29,7 @@ public class NpcTests
     {
         GameObject g = thing();
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         string title = Play.Text("Canvas/" + panel + "/Bg/Title");
         UnityEngine.Object.Destroy(g);
         Runner.Run(0.1f);
@@ -73,7 +72,7 @@ public class NpcTests
         cow.isGoods = true;
         cow.gameObject.AddComponent<DWnu>();
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Contains("奶牛还没准备好", Play.Hints);
         Assert.Null(Runner.Find("Canvas/RaisePanel"));
     }
@@ -84,7 +83,7 @@ public class NpcTests
         Play.ToHud();
         Fixture("Station", 22, 1, 19);
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Equal("森林", Play.Text("Canvas/MetroPanel/Bg/Scroll View/Viewport/BtnContent/MetroD2/Text"));
         Play.Tap("Canvas/MetroPanel/Bg/Scroll View/Viewport/BtnContent/MetroD2");
         Runner.Run(3f);
@@ -98,7 +97,7 @@ public class NpcTests
         Play.Archive.GuideId = 4;
         Fixture("Station", 22, 1, 19);
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Play.Tap("Canvas/MetroPanel/Bg/Scroll View/Viewport/BtnContent/MetroD3");
         Runner.Run(3f);
         Assert.Equal("Map101", Play.Scene);
@@ -118,7 +117,7 @@ public class NpcTests
         Assert.Equal(1, letter.orderNum);
         Fixture("Mailbox", 9, 1);
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         const string Mail = "Canvas/MailBoxPanel/Bg/Scroll View/Viewport/Content/Mail1";
         Assert.Equal(Tools.StrHin(letter.Id), Play.Text(Mail + "/Text"));
         Assert.NotNull(Runner.Find(Mail + "/New"));
@@ -156,7 +155,7 @@ public class NpcTests
         Play.ToHud();
         Fixture("Harbour", 25, 1, 20).gameObject.AddComponent<SailAi>();
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.NotNull(Runner.Find("Player/Ship"));
         Assert.Null(Runner.Find(Play.Hud + "MailBtn"));
         Assert.Equal(2, Play.Mover.speed);

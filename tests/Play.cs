@@ -11,6 +11,9 @@ static class Play
 {
     public const string Hud = "Canvas/MainPanel/Bg/";
 
+    /// <summary>The HUD's action button, which acts on what the player faces.</summary>
+    public const string Tool = Hud + "MailBtn/Tool";
+
     static readonly string save = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
     static Play()

@@ -4,7 +4,6 @@ using Xunit;
 /// <summary>The player in the world: moving, facing, gathering, fighting, fishing, riding and the HUD's own actions.</summary>
 public class PlayerTests
 {
-    const string Tool = Play.Hud + "MailBtn/Tool";
 
     static BotanyInteraction Tree()
     {
@@ -51,7 +50,7 @@ public class PlayerTests
         Play.ToHud();
         BotanyInteraction tree = Tree();
         Assert.Equal(2, Play.Main.Opt);
-        for (int i = 0; i < 3; i++) Play.Tap(Tool);
+        for (int i = 0; i < 3; i++) Play.Tap(Play.Tool);
         Assert.Equal(6, Tools.NowPropNum(1));
         Assert.Equal(85, Play.Archive.PlayerPower);
         Assert.Equal(2, Play.Archive.LV);
@@ -67,11 +66,11 @@ public class PlayerTests
         Play.ToHud();
         BotanyInteraction tree = Tree();
         Play.Archive.PlayerPower = 4;
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Contains("体力不足", Play.Hints);
         Play.Archive.PlayerPower = 100;
         Play.Archive.Tool = 0;
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Contains("没有合适的工具", Play.Hints);
         Assert.Equal(0, Tools.NowPropNum(1));
         Assert.Equal(3, tree.TimesNumber);
@@ -85,7 +84,7 @@ public class PlayerTests
         enemy.tag = "Enemy";
         Runner.Run(0.1f);
         Assert.Equal(1, Play.Main.Opt);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Equal(Switch.Fight_Attack, Play.Mover.switcher);
         Runner.Run(0.6f);
         Assert.True(enemy == null);
@@ -100,11 +99,11 @@ public class PlayerTests
         pond.Type = 11;
         pond.Id = 7;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Equal(1, Play.Main.fish);
         for (int i = 0; i < 60 && Play.Main.fish == 1; i++) Runner.Run(0.1f);
         Assert.Equal(2, Play.Main.fish);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Assert.Equal(3, Play.Main.fish);
         Assert.Equal(1, Tools.NowPropNum(3));
         Runner.Run(1.1f);
@@ -160,9 +159,9 @@ public class PlayerTests
     {
         Play.ToHud();
         Play.Archive.Weapon = 2;
-        Runner.Press(Tool);
+        Runner.Press(Play.Tool);
         Runner.Run(1f);
-        Runner.Release(Tool);
+        Runner.Release(Play.Tool);
         LineRenderer laser = Play.Mover.Laser;
         Assert.True(laser.enabled);
         Assert.InRange(Play.Main.longPress, 4.5f, 5.5f);
@@ -179,12 +178,12 @@ public class PlayerTests
         portal.Type = 6;
         portal.Id = 2;
         Runner.Run(0.1f);
-        Play.Tap(Tool);
+        Play.Tap(Play.Tool);
         Runner.Run(3f);
         Assert.Equal("Map200", Play.Scene);
         Assert.Equal(200, Play.Player.MapId);
         Assert.Equal(new Vector3(20, 0, 20), UiManager._Instance.player.transform.position);
-        Assert.False(Runner.Find(Play.Hud + "BuildBtn") != null);
+        Assert.Null(Runner.Find(Play.Hud + "BuildBtn"));
     }
 
     [Fact]
@@ -196,7 +195,7 @@ public class PlayerTests
         Runner.Run(1f);
         Assert.Equal(0f, lamp.intensity);
         DataManager._Instance.sun.GetComponent<sunMove>().sky = 228;
-        Runner.Run(0.02f);
+        Runner.Run(Time.fixedDeltaTime);
         Assert.InRange(lamp.intensity, 1.9f, 2.1f);
         Runner.Run(20f);
         Assert.Equal(4f, lamp.intensity);
