@@ -162,7 +162,7 @@ public class SetPanelCtrl : MonoBehaviour
 		{
 			if (DataManager._Instance.convey[j].MapId == num)
 			{
-				UiManager._Instance.player.transform.position = new Vector3((float)DataManager._Instance.convey[j].PosX, (float)DataManager._Instance.convey[j].PosY, (float)DataManager._Instance.convey[j].PosZ);
+				UiManager._Instance.player.transform.position = new Vector3(DataManager._Instance.convey[j].PosX, DataManager._Instance.convey[j].PosY, DataManager._Instance.convey[j].PosZ);
 				return;
 			}
 		}
