@@ -30,8 +30,8 @@ public class NetworkSocketManager : MonoBehaviour
     {
         // Connect blocks the caller until the server answers or the connect fails.
         clientsocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        IPEndPoint iemote = new IPEndPoint(IPAddress.Parse("127.0.0.1"), 1234);//服务器的   IP端口号   终点
-        clientsocket.Connect(iemote);//连接服务器
+        IPEndPoint remote = new IPEndPoint(IPAddress.Parse("127.0.0.1"), 1234);//服务器的   IP端口号   终点
+        clientsocket.Connect(remote);//连接服务器
         Clientthread = new Thread(ClientServer);//开启线程接收服务器
         Clientthread.Start();
         StopCoroutine("Anew");
@@ -50,8 +50,8 @@ public class NetworkSocketManager : MonoBehaviour
         }
         print("接收客户端消息" + Encoding.UTF8.GetString(CelSpacket, 0, CelSpacket.Length));
         // The payload d is a JSON string, so it is deserialized a second time to get the message.
-        ReEnNetModel enNetModle = JsonConvert.DeserializeObject<ReEnNetModel>(Encoding.UTF8.GetString(CelSpacket, 0, CelSpacket.Length));
-        reNetlist.Enqueue(JsonConvert.DeserializeObject<ReNetModel>(enNetModle.d));
+        ReEnNetModel reEnNetModel = JsonConvert.DeserializeObject<ReEnNetModel>(Encoding.UTF8.GetString(CelSpacket, 0, CelSpacket.Length));
+        reNetlist.Enqueue(JsonConvert.DeserializeObject<ReNetModel>(reEnNetModel.d));
         StartReceive();
     }
 
@@ -100,11 +100,11 @@ public class NetworkSocketManager : MonoBehaviour
         }
     }
 
-    public void Send( int OpCpde , string Message)
+    public void Send( int OpCode , string Message)
     {
         print(Message);
         NetModle netModle = new NetModle();
-        netModle.c = OpCpde;
+        netModle.c = OpCode;
         netModle.m =Message;
         Send(netModle);
     }
