@@ -196,9 +196,9 @@ public class MainPanelCtrl : MonoBehaviour
 
         // Numb counts the buttons created and places each one. It stops the loop at 4.
         int Numb = 0;
-        float posX = 0;
+        float width = 0;
 
-        float spacingY = 30;
+        float spacingX = 30;
 
         MainPanelmanager.MainPanelview.ObjBtnBox.SetActive(true);
         for (int i = 0; i < DataManager._Instance.btn.Count; i++)
@@ -216,10 +216,10 @@ public class MainPanelCtrl : MonoBehaviour
                     temp.GetComponent<BodyBtnItem>().str = DataManager._Instance.btn[i].Id;
                     temp.GetComponent<BodyBtnItem>().Type = DataManager._Instance.btn[i].Type;
                     temp.GetComponent<BodyBtnItem>().CountDownBtn.gameObject.SetActive(false);
-                    // Each button is offset by its own width plus spacingY. Example with width
+                    // Each button is offset by its own width plus spacingX. Example with width
                     // 100: buttons at x = 0, 130, 260.
-                    posX = temp.GetComponent<RectTransform>().rect.width;
-                    temp.transform.localPosition = new Vector3((Numb - 1) * (posX + spacingY), -300, 0);
+                    width = temp.GetComponent<RectTransform>().rect.width;
+                    temp.transform.localPosition = new Vector3((Numb - 1) * (width + spacingX), -300, 0);
                     // BodyStr 1 marks the button as shown. BtnFalse later sets it to 2.
                     temp.GetComponent<BodyBtnItem>().BodyStr = 1;
                 }
@@ -234,8 +234,8 @@ public class MainPanelCtrl : MonoBehaviour
                     temp.GetComponent<BodyBtnItem>().str = DataManager._Instance.btn[i].Id;
                     temp.GetComponent<BodyBtnItem>().Type = DataManager._Instance.btn[i].Type;
                     temp.GetComponent<BodyBtnItem>().CountDownBtn.gameObject.SetActive(false);
-                    posX = temp.GetComponent<RectTransform>().rect.width;
-                    temp.transform.localPosition = new Vector3((Numb - 1) * (posX + spacingY), -300, 0);
+                    width = temp.GetComponent<RectTransform>().rect.width;
+                    temp.transform.localPosition = new Vector3((Numb - 1) * (width + spacingX), -300, 0);
                     temp.GetComponent<BodyBtnItem>().BodyStr = 1;
                 }
                 // Hard cap of four buttons. Later matching table rows are ignored.
@@ -248,8 +248,8 @@ public class MainPanelCtrl : MonoBehaviour
 
         // Centers the row under the box by shifting it back by half the row span. Example: three
         // buttons of width 100 give a span of 260, so the box moves to x = -130. With no match,
-        // Numb is 0 and posX is 0, so the box ends at x = 15.
-        MainPanelmanager.MainPanelview.ObjBtnBox.transform.localPosition = new Vector3(-((Numb - 1) * (posX + spacingY) / 2), -409, 0);
+        // Numb is 0 and width is 0, so the box ends at x = 15.
+        MainPanelmanager.MainPanelview.ObjBtnBox.transform.localPosition = new Vector3(-((Numb - 1) * (width + spacingX) / 2), -409, 0);
         Numb = 0;
     }
 
