@@ -36,7 +36,8 @@ public class PedlarPanelCtrl : MonoBehaviour
             item.Init();
             slot.transform.Find("Prop").GetComponent<Image>().sprite = Tools.PlayerAccoutIcon(Tools.PropIcon(deal.PropId));
             slot.transform.Find("Name").GetComponent<Text>().text = Tools.StrHin(Tools.PropName(deal.PropId)) + " × " + deal.Number;
-            // Gold deals are types 1 and 3; the others are paid in crystal.
+            // Buying (types 1 and 2) takes the rebate; gold deals are types 1 and 3, the others
+            // are paid in crystal.
             int price = deal.Type < 3 ? (int)(deal.Gold * UiManager._Instance.Rebate) : deal.Gold;
             slot.transform.Find("Price").GetComponent<Text>().text = price + Tools.StrHin(deal.Type == 1 || deal.Type == 3 ? 106 : 805);
         }
