@@ -17,7 +17,6 @@ public class AccoutDesPanelView : MonoBehaviour
         AccoutDesPanelmanager = this.gameObject.GetComponent<AccoutDesPanelManager>();
         FindUI();
         EventBind();
-        AccoutDesPanelmanager.AccoutDesPanelctrl.Refresh();
     }
 
     public void FindUI()
